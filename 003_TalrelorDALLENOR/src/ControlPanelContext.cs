@@ -1,0 +1,48 @@
+using System;
+using System.Windows.Forms;
+using Talrelor.DALLENOR.CommonForms;
+using MutexSecurity;
+using System.Threading;
+
+namespace Talrelor.DALLENOR
+{
+    /// <summary>
+    /// Holds a named mutex shared by every panel in the process, so only one connection attempt
+    /// runs at a time.
+    /// </summary>
+    internal class ControlPanelContext : IDisposable
+    {
+        private bool isLocked = false;
+        private static Mutex m = null;
+        public ControlPanelContext()
+        {
+            Lock();
+        }
+        private void Lock()
+        {
+            if (m == null)
+            {
+                MutexCreator secmutex = new MutexCreator();
+                m = secmutex.CreateMutexNoSecurity("QSMControlPanelContext");
+            }
+            // Blocks until the mutex is free; Dispose releases it only when this wait succeeded.
+            isLocked = m.WaitOne();
+        }
+        public bool IsLocked
+        {
+            get
+            {
+                return isLocked;
+            }
+        }
+        /// <summary>
+        /// Must run on the thread that called WaitOne, since a mutex is owned by its acquiring
+        /// thread.
+        /// </summary>
+        public void Dispose()
+        {
+            if (isLocked == true)
+                m.ReleaseMutex();
+        }
+    }
+}
