@@ -16,6 +16,8 @@ namespace Talrelor.DALLENOR
         /// instrument call, so failures on these commands are silent to the caller.
         /// </summary>
         [WebMethod]
+        public abstract string GetControlStatusXml(string systemname);
+        [WebMethod]
         [System.Web.Services.Protocols.SoapDocumentMethod(OneWay = true)]
         public void ResetInstrument(string systemname)
         {

@@ -12,7 +12,7 @@ namespace Talrelor.DALLENOR
         /// Not OneWay, because the caller needs the returned XML.
         /// </summary>
         [WebMethod]
-        public string  GetControlStatusXml(string systemname)
+        public override string  GetControlStatusXml(string systemname)
         {
             return ((QSMCom)BaseInstrCom).GetControlStatusXml(systemname);
         }

@@ -6,11 +6,7 @@ using System.Threading;
 using System.Globalization;
 using System.Windows.Forms;
 
-using Talrelor.DALLENOR.Instruments;
-using Talrelor.DALLENOR.Utilities;
-using Talrelor.DALLENOR.Controls.TypeEditors;
 using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.Data;
 using Talrelor.DALLENOR.Resources;
 
 namespace Talrelor.DALLENOR

@@ -1,0 +1,31 @@
+namespace Talrelor.DALLENOR
+{
+    /// <summary>
+    /// Identity of the instrument that this program controls.
+    /// </summary>
+    public static class Identity
+    {
+        private static readonly IdentityInfo info = new IdentityInfo("QSM", "QSM");
+
+        public static IdentityInfo Info()
+        {
+            return info;
+        }
+    }
+
+    public class IdentityInfo
+    {
+        public IdentityInfo(string instrumentType, string filenameRoot)
+        {
+            InstrumentType = instrumentType;
+            FilenameRoot = filenameRoot;
+        }
+
+        public string InstrumentType { get; private set; }
+
+        /// <summary>
+        /// Root of the instrument's file names (ICS table, help file).
+        /// </summary>
+        public string FilenameRoot { get; private set; }
+    }
+}
