@@ -238,16 +238,10 @@ namespace AcquityQSMServerLib
                         Add(root, "Composition" + "ABCD"[i], composition[i].ToString("F1", CultureInfo.InvariantCulture));
                         Add(root, "SolventSelectionValve" + "ABCD"[i] + "Position", valvePosition[i]);
                     }
-                    AddStatus(root);
                     return doc.OuterXml;
                 }
             }
         }
-
-        /// <summary>
-        /// Hook for the status elements of the diagnostics.
-        /// </summary>
-        partial void AddStatus(XmlElement root);
 
         protected string SealWashState
         {
@@ -265,16 +259,10 @@ namespace AcquityQSMServerLib
                     XmlElement root = Add(doc, "QSMPumpStatus", null);
                     Add(root, "SealWashPumpState", SealWashState);
                     Add(root, "Pressure", Pressure.ToString("F0", CultureInfo.InvariantCulture));
-                    AddPumpStatus(root);
                     return doc.OuterXml;
                 }
             }
         }
-
-        /// <summary>
-        /// Hook for the pump status elements of the diagnostics.
-        /// </summary>
-        partial void AddPumpStatus(XmlElement root);
 
         public string ConfigurationXml
         {
