@@ -30,6 +30,20 @@ namespace AcquityQSMServerLib
 
         void SetSealWash(bool on);
 
+        /// <summary>
+        /// Sets the flow with its ramp (minutes to the new flow) and high pressure limit (psi).
+        /// </summary>
+        void SetFlow(float flow, float percentA, float percentB, float percentC, float percentD, float flowRamp, float maxPressure);
+
+        float FlowRampRate { get; }
+
+        float HighPressureLimit { get; }
+
+        /// <summary>
+        /// Aborts the running function and stops the flow.
+        /// </summary>
+        void Abort();
+
         string PumpStatusXml { get; }
     }
 
@@ -134,6 +148,25 @@ namespace AcquityQSMServerLib
                     EndFunction();
                 }
             }
+        }
+
+        public void SetFlow(float flow, float percentA, float percentB, float percentC, float percentD, float flowRamp, float maxPressure)
+        {
+            lock (sync)
+            {
+                FlowRampRate = flowRamp;
+                HighPressureLimit = maxPressure;
+            }
+            SetFlow(flow, percentA, percentB, percentC, percentD);
+        }
+
+        public float FlowRampRate { get; private set; } = 0.5f;
+
+        public float HighPressureLimit { get; private set; } = 15000f;
+
+        public void Abort()
+        {
+            Stop();
         }
 
         public void SetSolventSelectionValvePosition(int solvent, int position)

@@ -53,6 +53,72 @@ namespace Talrelor.DALLENOR
             get { return serverLib.IInstr.ConfigurationXml; }
         }
 
+        public string PumpName
+        {
+            get { return name; }
+        }
+
+        public string PumpConfig
+        {
+            get { return ConfigurationXml; }
+        }
+
+        public bool IsInitializing
+        {
+            get { return StatusIs("State", "tSystemState", "SystemStateInitializing_0"); }
+        }
+
+        public bool IsIdle
+        {
+            get { return StatusIs("State", "tSystemState", "SystemStateIdle_1"); }
+        }
+
+        public bool IsError
+        {
+            get { return StatusIs("State", "tSystemState", "SystemStateError_5"); }
+        }
+
+        protected bool isIdle
+        {
+            get { return IsIdle; }
+        }
+
+        protected bool isError
+        {
+            get { return IsError; }
+        }
+
+        protected bool isPriming
+        {
+            get { return StatusIs("Function", "tFunction", "FunctionPrime_1002"); }
+        }
+
+        /// <summary>
+        /// Minutes to reach a new flow.
+        /// </summary>
+        public float FlowRampRate
+        {
+            get { return serverLib.IDiag.FlowRampRate; }
+        }
+
+        /// <summary>
+        /// High pressure limit of the pump, in psi.
+        /// </summary>
+        public float HighPressureLimit
+        {
+            get { return serverLib.IDiag.HighPressureLimit; }
+        }
+
+        /// <summary>
+        /// True when the status element shows the text of the ICS enumeration member.
+        /// </summary>
+        private bool StatusIs(string element, string enumType, string member)
+        {
+            System.Xml.XmlDocument status = new System.Xml.XmlDocument();
+            status.LoadXml(StatusXml);
+            return status.DocumentElement[element].InnerText == AcquityResources.GetICSEnumeration(Identity.Info().FilenameRoot, enumType, member);
+        }
+
         #endregion
 
         #region Commands
@@ -65,6 +131,24 @@ namespace Talrelor.DALLENOR
         public virtual void SetFlow(float flow, float percentA, float percentB, float percentC, float percentD)
         {
             serverLib.IDiag.SetFlow(flow, percentA, percentB, percentC, percentD);
+        }
+
+        /// <summary>
+        /// Sets the flow with its ramp (minutes) and high pressure limit (psi).
+        /// </summary>
+        public virtual void SetFlow(float flow, float percentA, float percentB, float percentC, float percentD, float flowRamp, float maxPressure)
+        {
+            serverLib.IDiag.SetFlow(flow, percentA, percentB, percentC, percentD, flowRamp, maxPressure);
+        }
+
+        public virtual void ResetPump()
+        {
+            serverLib.IInstr.Reset();
+        }
+
+        public void AbortPump()
+        {
+            serverLib.IDiag.Abort();
         }
 
         public void SetSolventSelectionValvePosition(ServerLibEnum.QSM_SOLVENTS solvent, int position)
