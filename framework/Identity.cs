@@ -27,5 +27,13 @@ namespace Talrelor.DALLENOR
         /// Root of the instrument's file names (ICS table, help file).
         /// </summary>
         public string FilenameRoot { get; private set; }
+
+        /// <summary>
+        /// Name of the instrument's console help file, without ".chm" ("consoleqsmhelp").
+        /// </summary>
+        public string HelpSubFile
+        {
+            get { return "console" + FilenameRoot.ToLowerInvariant() + "help"; }
+        }
     }
 }

@@ -264,6 +264,7 @@ namespace AcquityQSMServerLib
                     Add(Add(root, "LedAlarm", null), "Text", ledAlarm);
                     Add(root, "IsExclusive", Flag(IsExclusive));
                     Add(root, "SealWashPumpState", SealWashState);
+                    Add(root, "DegasserHealthCheckStatus", Ics("tDegasserHealthCheckState", DegasserHealthCheckState));
                     Add(root, "Flow", flow.ToString("F3", CultureInfo.InvariantCulture));
                     Add(root, "Pressure", Pressure.ToString("F0", CultureInfo.InvariantCulture));
                     for (int i = 0; i < 4; i++)

@@ -4,14 +4,7 @@ using System.Windows.Forms;
 using System.Runtime.Remoting;
 using System.Security.Permissions;
 using Talrelor.DALLENOR;
-using Talrelor.DALLENOR.Instruments;
 using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.ReportManager;
-using Talrelor.DALLENOR.CounterControl;
-using Talrelor.DALLENOR.LogWriter;
-using Talrelor.DALLENOR.GraphiteControls;
-using Talrelor.DALLENOR.SolventLibrary;
-using AcquityQSMServerLib = Interop.AcquityQSMServerLib;
 
 namespace Talrelor.DALLENOR
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Talrelor.DALLENOR.CommonForms;
 using MutexSecurity;
 using System.Threading;
 

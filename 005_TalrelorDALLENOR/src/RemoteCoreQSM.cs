@@ -181,6 +181,38 @@ namespace Talrelor.DALLENOR
 
         #endregion
 
+        #region Console
+
+        private string roleName = "";
+
+        public bool IsAvailable
+        {
+            get { return IsOnLine && (IsIdle || StatusIs("State", "tSystemState", "SystemStateReady_3")); }
+        }
+
+        public bool IsInterruptableFunction
+        {
+            get { return isPriming || StatusIs("Function", "tFunction", "FunctionEquilibration_1009"); }
+        }
+
+        public string RoleName
+        {
+            get { return roleName; }
+        }
+
+        public bool SetRole(ServerLibEnum.QSM_ROLES role)
+        {
+            roleName = role.ToString();
+            return true;
+        }
+
+        public string ServerVersion
+        {
+            get { return serverLib.QSMServerClass.ServerVersion; }
+        }
+
+        #endregion
+
         /// <summary>
         /// The pump object lives as long as the instrument server.
         /// </summary>
