@@ -151,8 +151,6 @@ namespace Talrelor.DALLENOR
                 // C raised to 40, the room is 20, so B becomes 30-40+20 = 10.0 and the total is
                 // 50+10+40 = 100.
                 cwl_CompB.ForceText((p_percentB - p_percentC + p_currentDReqd).ToString("0.0"));
-                //set D to zero
-                cwl_CompD.ForceText("0.0");
                 return;
             }
 

@@ -109,6 +109,7 @@ namespace Talrelor.DALLENOR
             primePumpControl.InstrumentID = InstrumentID;
             mi_PrimePump.MainControl = primePumpControl;
             mi_PrimePump.Editing = true;
+            mi_PrimePump.SetupMenuDisplay();
             this.MainMenuItem.MenuItems.Add(mi_PrimePump);
             #endregion
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
+using Talrelor.DALLENOR.CompactUtilities;
 
 namespace Talrelor.DALLENOR
 {
@@ -17,34 +18,34 @@ namespace Talrelor.DALLENOR
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components;
-        private Talrelor.DALLENOR.ControllerLabel cl_Time;
-        private Talrelor.DALLENOR.ControllerLabel cl_TimeUnits;
-        private Talrelor.DALLENOR.ControllerWritableLabel cwl_Time;
-        private Talrelor.DALLENOR.ControllerLabel cl_Title;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_D6;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_C6;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_B6;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_A6;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_D5;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_C5;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_B5;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_A5;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_D4;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_C4;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_B4;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_A4;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_D3;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_C3;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_B3;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_A3;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_D2;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_C2;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_B2;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_A2;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_D1;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_C1;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_B1;
-        private Talrelor.DALLENOR.ControllerCheckBox ccb_A1;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerLabel cl_Time;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerLabel cl_TimeUnits;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerWritableLabel cwl_Time;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerLabel cl_Title;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_D6;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_C6;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_B6;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_A6;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_D5;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_C5;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_B5;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_A5;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_D4;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_C4;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_B4;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_A4;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_D3;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_C3;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_B3;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_A3;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_D2;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_C2;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_B2;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_A2;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_D1;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_C1;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_B1;
+        private Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox ccb_A1;
 
         #endregion
 
@@ -74,59 +75,59 @@ namespace Talrelor.DALLENOR
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CoreQSMPrimePumpControl));
-            this.cl_Time = new Talrelor.DALLENOR.ControllerLabel(this.components);
-            this.cl_TimeUnits = new Talrelor.DALLENOR.ControllerLabel(this.components);
-            this.cwl_Time = new Talrelor.DALLENOR.ControllerWritableLabel();
-            this.cl_Title = new Talrelor.DALLENOR.ControllerLabel(this.components);
-            this.ccb_D6 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_C6 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_B6 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_A6 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_D5 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_C5 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_B5 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_A5 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_D4 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_C4 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_B4 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_A4 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_D3 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_C3 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_B3 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_A3 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_D2 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_C2 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_B2 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_A2 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_D1 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_C1 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_B1 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
-            this.ccb_A1 = new Talrelor.DALLENOR.ControllerCheckBox(this.components);
+            this.cl_Time = new Talrelor.DALLENOR.CompactUtilities.ControllerLabel(this.components);
+            this.cl_TimeUnits = new Talrelor.DALLENOR.CompactUtilities.ControllerLabel(this.components);
+            this.cwl_Time = new Talrelor.DALLENOR.CompactUtilities.ControllerWritableLabel();
+            this.cl_Title = new Talrelor.DALLENOR.CompactUtilities.ControllerLabel(this.components);
+            this.ccb_D6 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_C6 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_B6 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_A6 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_D5 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_C5 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_B5 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_A5 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_D4 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_C4 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_B4 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_A4 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_D3 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_C3 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_B3 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_A3 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_D2 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_C2 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_B2 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_A2 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_D1 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_C1 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_B1 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
+            this.ccb_A1 = new Talrelor.DALLENOR.CompactUtilities.ControllerCheckBox(this.components);
             this.SuspendLayout();
             // 
             // cl_Time
             // 
             this.cl_Time.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.cl_Time.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.cl_Time.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             resources.ApplyResources(this.cl_Time, "cl_Time");
-            this.cl_Time.FontStyle = Talrelor.DALLENOR.FontStyleType.Bold;
+            this.cl_Time.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.Bold;
             this.cl_Time.Name = "cl_Time";
             // 
             // cl_TimeUnits
             // 
             this.cl_TimeUnits.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.cl_TimeUnits.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.cl_TimeUnits.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             resources.ApplyResources(this.cl_TimeUnits, "cl_TimeUnits");
-            this.cl_TimeUnits.FontStyle = Talrelor.DALLENOR.FontStyleType.Italic;
+            this.cl_TimeUnits.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.Italic;
             this.cl_TimeUnits.Name = "cl_TimeUnits";
             // 
             // cwl_Time
             // 
             this.cwl_Time.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.cwl_Time.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.cwl_Time.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.cwl_Time.ControlTabIndex = new System.Drawing.Point(0, 4);
             resources.ApplyResources(this.cwl_Time, "cwl_Time");
-            this.cwl_Time.FontStyle = Talrelor.DALLENOR.FontStyleType.Double;
+            this.cwl_Time.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.Double;
             this.cwl_Time.Maximum = 60;
             this.cwl_Time.Minimum = 0.1;
             this.cwl_Time.Name = "cwl_Time";
@@ -139,320 +140,320 @@ namespace Talrelor.DALLENOR
             // cl_Title
             // 
             this.cl_Title.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.cl_Title.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.cl_Title.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             resources.ApplyResources(this.cl_Title, "cl_Title");
-            this.cl_Title.FontStyle = Talrelor.DALLENOR.FontStyleType.Unspecified;
+            this.cl_Title.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.Unspecified;
             this.cl_Title.Name = "cl_Title";
             // 
             // ccb_D6
             // 
             this.ccb_D6.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_D6.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_D6.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_D6.Checked = true;
             this.ccb_D6.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_D6.ControlTabIndex = new System.Drawing.Point(5, 3);
             this.ccb_D6.Editing = false;
             resources.ApplyResources(this.ccb_D6, "ccb_D6");
-            this.ccb_D6.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_D6.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_D6.Name = "ccb_D6";
             this.ccb_D6.Value = "true";
             // 
             // ccb_C6
             // 
             this.ccb_C6.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_C6.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_C6.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_C6.Checked = true;
             this.ccb_C6.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_C6.ControlTabIndex = new System.Drawing.Point(5, 2);
             this.ccb_C6.Editing = false;
             resources.ApplyResources(this.ccb_C6, "ccb_C6");
-            this.ccb_C6.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_C6.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_C6.Name = "ccb_C6";
             this.ccb_C6.Value = "true";
             // 
             // ccb_B6
             // 
             this.ccb_B6.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_B6.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_B6.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_B6.Checked = true;
             this.ccb_B6.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_B6.ControlTabIndex = new System.Drawing.Point(5, 1);
             this.ccb_B6.Editing = false;
             resources.ApplyResources(this.ccb_B6, "ccb_B6");
-            this.ccb_B6.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_B6.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_B6.Name = "ccb_B6";
             this.ccb_B6.Value = "true";
             // 
             // ccb_A6
             // 
             this.ccb_A6.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_A6.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_A6.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_A6.Checked = true;
             this.ccb_A6.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_A6.ControlTabIndex = new System.Drawing.Point(5, 0);
             this.ccb_A6.Editing = false;
             resources.ApplyResources(this.ccb_A6, "ccb_A6");
-            this.ccb_A6.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_A6.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_A6.Name = "ccb_A6";
             this.ccb_A6.Value = "true";
             // 
             // ccb_D5
             // 
             this.ccb_D5.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_D5.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_D5.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_D5.Checked = true;
             this.ccb_D5.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_D5.ControlTabIndex = new System.Drawing.Point(4, 3);
             this.ccb_D5.Editing = false;
             resources.ApplyResources(this.ccb_D5, "ccb_D5");
-            this.ccb_D5.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_D5.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_D5.Name = "ccb_D5";
             this.ccb_D5.Value = "true";
             // 
             // ccb_C5
             // 
             this.ccb_C5.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_C5.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_C5.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_C5.Checked = true;
             this.ccb_C5.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_C5.ControlTabIndex = new System.Drawing.Point(4, 2);
             this.ccb_C5.Editing = false;
             resources.ApplyResources(this.ccb_C5, "ccb_C5");
-            this.ccb_C5.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_C5.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_C5.Name = "ccb_C5";
             this.ccb_C5.Value = "true";
             // 
             // ccb_B5
             // 
             this.ccb_B5.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_B5.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_B5.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_B5.Checked = true;
             this.ccb_B5.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_B5.ControlTabIndex = new System.Drawing.Point(4, 1);
             this.ccb_B5.Editing = false;
             resources.ApplyResources(this.ccb_B5, "ccb_B5");
-            this.ccb_B5.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_B5.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_B5.Name = "ccb_B5";
             this.ccb_B5.Value = "true";
             // 
             // ccb_A5
             // 
             this.ccb_A5.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_A5.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_A5.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_A5.Checked = true;
             this.ccb_A5.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_A5.ControlTabIndex = new System.Drawing.Point(4, 0);
             this.ccb_A5.Editing = false;
             resources.ApplyResources(this.ccb_A5, "ccb_A5");
-            this.ccb_A5.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_A5.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_A5.Name = "ccb_A5";
             this.ccb_A5.Value = "true";
             // 
             // ccb_D4
             // 
             this.ccb_D4.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_D4.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_D4.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_D4.Checked = true;
             this.ccb_D4.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_D4.ControlTabIndex = new System.Drawing.Point(3, 3);
             this.ccb_D4.Editing = false;
             resources.ApplyResources(this.ccb_D4, "ccb_D4");
-            this.ccb_D4.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_D4.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_D4.Name = "ccb_D4";
             this.ccb_D4.Value = "true";
             // 
             // ccb_C4
             // 
             this.ccb_C4.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_C4.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_C4.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_C4.Checked = true;
             this.ccb_C4.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_C4.ControlTabIndex = new System.Drawing.Point(3, 2);
             this.ccb_C4.Editing = false;
             resources.ApplyResources(this.ccb_C4, "ccb_C4");
-            this.ccb_C4.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_C4.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_C4.Name = "ccb_C4";
             this.ccb_C4.Value = "true";
             // 
             // ccb_B4
             // 
             this.ccb_B4.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_B4.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_B4.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_B4.Checked = true;
             this.ccb_B4.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_B4.ControlTabIndex = new System.Drawing.Point(3, 1);
             this.ccb_B4.Editing = false;
             resources.ApplyResources(this.ccb_B4, "ccb_B4");
-            this.ccb_B4.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_B4.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_B4.Name = "ccb_B4";
             this.ccb_B4.Value = "true";
             // 
             // ccb_A4
             // 
             this.ccb_A4.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_A4.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_A4.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_A4.Checked = true;
             this.ccb_A4.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_A4.ControlTabIndex = new System.Drawing.Point(3, 0);
             this.ccb_A4.Editing = false;
             resources.ApplyResources(this.ccb_A4, "ccb_A4");
-            this.ccb_A4.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_A4.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_A4.Name = "ccb_A4";
             this.ccb_A4.Value = "true";
             // 
             // ccb_D3
             // 
             this.ccb_D3.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_D3.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_D3.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_D3.Checked = true;
             this.ccb_D3.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_D3.ControlTabIndex = new System.Drawing.Point(2, 3);
             this.ccb_D3.Editing = false;
             resources.ApplyResources(this.ccb_D3, "ccb_D3");
-            this.ccb_D3.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_D3.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_D3.Name = "ccb_D3";
             this.ccb_D3.Value = "true";
             // 
             // ccb_C3
             // 
             this.ccb_C3.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_C3.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_C3.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_C3.Checked = true;
             this.ccb_C3.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_C3.ControlTabIndex = new System.Drawing.Point(2, 2);
             this.ccb_C3.Editing = false;
             resources.ApplyResources(this.ccb_C3, "ccb_C3");
-            this.ccb_C3.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_C3.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_C3.Name = "ccb_C3";
             this.ccb_C3.Value = "true";
             // 
             // ccb_B3
             // 
             this.ccb_B3.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_B3.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_B3.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_B3.Checked = true;
             this.ccb_B3.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_B3.ControlTabIndex = new System.Drawing.Point(2, 1);
             this.ccb_B3.Editing = false;
             resources.ApplyResources(this.ccb_B3, "ccb_B3");
-            this.ccb_B3.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_B3.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_B3.Name = "ccb_B3";
             this.ccb_B3.Value = "true";
             // 
             // ccb_A3
             // 
             this.ccb_A3.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_A3.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_A3.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_A3.Checked = true;
             this.ccb_A3.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_A3.ControlTabIndex = new System.Drawing.Point(2, 0);
             this.ccb_A3.Editing = false;
             resources.ApplyResources(this.ccb_A3, "ccb_A3");
-            this.ccb_A3.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_A3.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_A3.Name = "ccb_A3";
             this.ccb_A3.Value = "true";
             // 
             // ccb_D2
             // 
             this.ccb_D2.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_D2.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_D2.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_D2.Checked = true;
             this.ccb_D2.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_D2.ControlTabIndex = new System.Drawing.Point(1, 3);
             this.ccb_D2.Editing = false;
             resources.ApplyResources(this.ccb_D2, "ccb_D2");
-            this.ccb_D2.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_D2.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_D2.Name = "ccb_D2";
             this.ccb_D2.Value = "true";
             // 
             // ccb_C2
             // 
             this.ccb_C2.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_C2.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_C2.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_C2.Checked = true;
             this.ccb_C2.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_C2.ControlTabIndex = new System.Drawing.Point(1, 2);
             this.ccb_C2.Editing = false;
             resources.ApplyResources(this.ccb_C2, "ccb_C2");
-            this.ccb_C2.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_C2.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_C2.Name = "ccb_C2";
             this.ccb_C2.Value = "true";
             // 
             // ccb_B2
             // 
             this.ccb_B2.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_B2.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_B2.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_B2.Checked = true;
             this.ccb_B2.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_B2.ControlTabIndex = new System.Drawing.Point(1, 1);
             this.ccb_B2.Editing = false;
             resources.ApplyResources(this.ccb_B2, "ccb_B2");
-            this.ccb_B2.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_B2.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_B2.Name = "ccb_B2";
             this.ccb_B2.Value = "true";
             // 
             // ccb_A2
             // 
             this.ccb_A2.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_A2.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_A2.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_A2.Checked = true;
             this.ccb_A2.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_A2.ControlTabIndex = new System.Drawing.Point(1, 0);
             this.ccb_A2.Editing = false;
             resources.ApplyResources(this.ccb_A2, "ccb_A2");
-            this.ccb_A2.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_A2.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_A2.Name = "ccb_A2";
             this.ccb_A2.Value = "true";
             // 
             // ccb_D1
             // 
             this.ccb_D1.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_D1.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_D1.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_D1.Checked = true;
             this.ccb_D1.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_D1.ControlTabIndex = new System.Drawing.Point(0, 3);
             this.ccb_D1.Editing = false;
             resources.ApplyResources(this.ccb_D1, "ccb_D1");
-            this.ccb_D1.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_D1.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_D1.Name = "ccb_D1";
             this.ccb_D1.Value = "true";
             // 
             // ccb_C1
             // 
             this.ccb_C1.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_C1.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_C1.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_C1.Checked = true;
             this.ccb_C1.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_C1.ControlTabIndex = new System.Drawing.Point(0, 2);
             this.ccb_C1.Editing = false;
             resources.ApplyResources(this.ccb_C1, "ccb_C1");
-            this.ccb_C1.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_C1.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_C1.Name = "ccb_C1";
             this.ccb_C1.Value = "true";
             // 
             // ccb_B1
             // 
             this.ccb_B1.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_B1.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_B1.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_B1.Checked = true;
             this.ccb_B1.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_B1.ControlTabIndex = new System.Drawing.Point(0, 1);
             this.ccb_B1.Editing = false;
             resources.ApplyResources(this.ccb_B1, "ccb_B1");
-            this.ccb_B1.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_B1.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_B1.Name = "ccb_B1";
             this.ccb_B1.Value = "true";
             // 
             // ccb_A1
             // 
             this.ccb_A1.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(213)), ((System.Byte)(223)), ((System.Byte)(238)));
-            this.ccb_A1.BackStyle = Talrelor.DALLENOR.BackgroundStyleType.Opaque;
+            this.ccb_A1.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Opaque;
             this.ccb_A1.Checked = true;
             this.ccb_A1.CheckState = System.Windows.Forms.CheckState.Checked;
             this.ccb_A1.ControlTabIndex = new System.Drawing.Point(0, 0);
             this.ccb_A1.Editing = false;
             resources.ApplyResources(this.ccb_A1, "ccb_A1");
-            this.ccb_A1.FontStyle = Talrelor.DALLENOR.FontStyleType.BoldItalic;
+            this.ccb_A1.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.BoldItalic;
             this.ccb_A1.Name = "ccb_A1";
             this.ccb_A1.Value = "true";
             // 

@@ -694,7 +694,6 @@ namespace Talrelor.DALLENOR {
             else {
                 if (B >= (C - sum2)) {
                     cwl_CompB.ForceText((B - C + sum2).ToString("0.0"));
-                    cwl_CompD.ForceText("0.0");
                 }
                 else {
                     cwl_CompB.ForceText("0.0");

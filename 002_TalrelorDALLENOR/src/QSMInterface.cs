@@ -12,5 +12,18 @@ namespace Talrelor.DALLENOR
     public QSMInterface(string ipaddress) : base(ipaddress)
     {
     }
+
+    /// <summary>
+    /// The page's service: a QSMService in this process, which reaches QSMCom through remoting.
+    /// </summary>
+    protected override object CreateInstrumentControl()
+    {
+      return new QSMService();
+    }
+
+    protected override CompactUtilities.UpdatingPageControl CreatePageControl()
+    {
+      return new CoreQSMControl();
+    }
   }
 }

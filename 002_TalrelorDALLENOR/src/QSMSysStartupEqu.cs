@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using Talrelor.DALLENOR.CompactUtilities;
-using Talrelor.DALLENOR.CoreInterface;
 
 namespace Talrelor.DALLENOR
 {
@@ -579,7 +578,6 @@ namespace Talrelor.DALLENOR
             else if (B >= C - canReducebyB)
             {
                 cwl_CompB.ForceText((B - C + canReducebyB).ToString("0.0"));
-                cwl_CompD.ForceText("0.0");
             }
             else
             {
@@ -642,7 +640,7 @@ namespace Talrelor.DALLENOR
                     // The valve letter is the last character of the control name, so csl_A maps to
                     // FinalSSVAPosition. Renaming a selector breaks this mapping.
                     string nodeName = string.Format("FinalSSV{0}Position", csl.Name[csl.Name.Length - 1]);
-                    SettingXml.SelectSingleNode(startupNodePath)[nodeName].InnerText = e.Value.ToString();
+                    SettingXml.SelectSingleNode(startupNodePath)[nodeName].InnerText = (csl.Selection + 1).ToString();
                 }
             }
             catch { }

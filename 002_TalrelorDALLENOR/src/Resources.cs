@@ -5,6 +5,24 @@ namespace Talrelor.DALLENOR
 {
   internal class Resources : AcquityResources
   {
+    /// <summary>
+    /// The keys of the texts that the pages take from the string table.
+    /// </summary>
+    public enum ResourceKey
+    {
+      MenuItem_PrimeABSolvents,
+      MenuItem_PrimeSealWash,
+      MenuItem_PrimeSealWashStop,
+      MenuItem_Priming,
+      MenuItem_StopFlow,
+      MsgBox_StartPrimeSeal
+    }
+
+    public static string GetString(ResourceKey key)
+    {
+      return GetString(key.ToString());
+    }
+
     public static void Initialize(Assembly a)
     {
       if (rm == null)
