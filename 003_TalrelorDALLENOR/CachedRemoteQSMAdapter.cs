@@ -11,7 +11,7 @@ namespace Talrelor.DALLENOR
     /// A status read that fails later gives an empty answer, so the console shows the pump
     /// unconnected; a command that fails throws.
     /// </summary>
-    public class CachedRemoteQSMAdapter : IRemoteQSM
+    public partial class CachedRemoteQSMAdapter : IRemoteQSM
     {
         private readonly IRemoteQSM remote;
         private readonly string name;

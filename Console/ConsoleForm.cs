@@ -30,6 +30,7 @@ namespace Talrelor.DALLENOR
             menu.Items.Add(pumpMenu);
             AddMenuItem("Set &Flow...", AcquityQSMGlobals.SetFlow_Click);
             AddMenuItem("&Stop Flow", AcquityQSMGlobals.StopFlow_Click);
+            AddMenuItem("&Degasser Health Check...", (sender, e) => new CoreQSMDegasserHealthCheckTest(AcquityQSMGlobals.RemoteQSM(configID)).ShowDialog(this));
             toolBar.ButtonClick += ToolBar_ButtonClick;
 
             QSMInstrumentImage image = new QSMInstrumentImage(configID);

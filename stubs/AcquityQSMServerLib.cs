@@ -259,9 +259,11 @@ namespace AcquityQSMServerLib
                     XmlElement root = Add(doc, "QSMStatus", null);
                     Add(root, "State", Ics("tSystemState", state));
                     Add(root, "Function", Ics("tFunction", function));
+                    Add(root, "FunctionText", Ics("tFunction", function));
                     Add(root, "FunctionTextID", Ics("tFunctionTextID", functionTextId));
                     Add(root, "LedState", state == "SystemStateError_5" ? "Error" : flow > 0 ? "Running" : "Ok");
                     Add(Add(root, "LedAlarm", null), "Text", ledAlarm);
+                    Add(root["LedAlarm"], "Type", ledAlarm);
                     Add(root, "IsExclusive", Flag(IsExclusive));
                     Add(root, "SealWashPumpState", SealWashState);
                     Add(root, "DegasserHealthCheckStatus", Ics("tDegasserHealthCheckState", DegasserHealthCheckState));

@@ -931,6 +931,7 @@ namespace Talrelor.DALLENOR
                 }
                     
                 EnablePrimeControls(false);
+                ssvPosition.Enabled = false;
                 testIsRunning = true;
             }
         }

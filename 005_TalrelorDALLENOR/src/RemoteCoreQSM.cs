@@ -179,6 +179,16 @@ namespace Talrelor.DALLENOR
             serverLib.IInstr.Stop();
         }
 
+        public bool StartDegasserHealthCheck(bool primeA, bool primeB, bool primeC, bool[] primeDSsvPositions, bool hasSsv, float durationMinutes)
+        {
+            return serverLib.IDiag.StartDegasserHealthCheck(primeA, primeB, primeC, primeDSsvPositions, hasSsv, durationMinutes);
+        }
+
+        public bool GetDegasserHealthCheckResult(out string resultsXml)
+        {
+            return serverLib.IDiag.GetDegasserHealthCheckResult(out resultsXml);
+        }
+
         #endregion
 
         #region Console

@@ -6,7 +6,7 @@ namespace Talrelor.DALLENOR
     /// The console's current help topic (file and keyword) that F1 would show. A form sets its own
     /// topic while it is open and restores the previous one when it closes.
     /// </summary>
-    public static class F1HelpFilter
+    public static partial class F1HelpFilter
     {
         private static string helpFile = "";
         private static string helpKeyword = "";

@@ -89,5 +89,15 @@ namespace Talrelor.DALLENOR
             IRemoteQSM pump = Pump(configID);
             return pump != null && pump.IsOnLine;
         }
+
+        /// <summary>
+        /// The status XML of the instrument of a configuration; null when the console has not
+        /// connected to it.
+        /// </summary>
+        public static string StatusXml(string configID)
+        {
+            IRemoteQSM pump = Pump(configID);
+            return (pump != null) ? pump.StatusXml : null;
+        }
     }
 }

@@ -19,6 +19,11 @@ namespace Talrelor.DALLENOR.Remote
         /// True while a user works the system at the console.
         /// </summary>
         bool IsInteractive { get; }
+
+        /// <summary>
+        /// The system's log, which LogWriter writes to.
+        /// </summary>
+        ILogContext GetContext();
     }
 
     public enum ExclusiveOperationState
