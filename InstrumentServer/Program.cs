@@ -6,6 +6,7 @@ using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Serialization.Formatters;
 using System.Threading;
+using AutomationSystem;
 
 namespace Talrelor.DALLENOR
 {
@@ -31,10 +32,13 @@ namespace Talrelor.DALLENOR
         }
 
         /// <summary>
-        /// Opens the channel and publishes the objects; the pump object is returned.
+        /// Sets up the system side (broker and remote system, stand-ins), opens the channel and
+        /// publishes the objects; the pump object is returned.
         /// </summary>
         public static RemoteCoreQSM Start(string systemName, int port)
         {
+            Globals.Broker = new Broker();
+            Globals.Remote = new RemoteSystem();
             BinaryServerFormatterSinkProvider server = new BinaryServerFormatterSinkProvider();
             server.TypeFilterLevel = TypeFilterLevel.Full;
             IDictionary properties = new Hashtable();
@@ -50,7 +54,7 @@ namespace Talrelor.DALLENOR
         /// </summary>
         public static RemoteCoreQSM AddInstrument(string systemName)
         {
-            RemoteCoreQSM instrument = new RemoteCoreQSM(systemName);
+            RemoteCoreQSM instrument = new RemoteCoreQSMAMT { Name = systemName };
             InstrCom.RegisterInstrumentInterface(systemName, instrument);
             RemotingServices.Marshal(instrument, systemName);
             return instrument;

@@ -10,7 +10,7 @@ namespace Talrelor.DALLENOR
     public class RemoteCoreQSM : MarshalByRefObject, IRemoteQSM
     {
         protected IServerLib serverLib;
-        private readonly string name;
+        private string name;
 
         public RemoteCoreQSM(string name)
         {
@@ -19,12 +19,53 @@ namespace Talrelor.DALLENOR
         }
 
         /// <summary>
+        /// A pump whose Name the instrument server sets.
+        /// </summary>
+        public RemoteCoreQSM() : this(null)
+        {
+        }
+
+        /// <summary>
         /// The system name under which the instrument server publishes this pump.
         /// </summary>
         public string Name
         {
             get { return name; }
+            set { name = value; }
         }
+
+        #region Automation
+
+        /// <summary>
+        /// The pump's method and command interface.
+        /// </summary>
+        protected InstrumentIFC.IInstrument iInstr
+        {
+            get { return (object)serverLib.QSMServerClass as InstrumentIFC.IInstrument; }
+        }
+
+        /// <summary>
+        /// The ID under which the system settings know this pump: its system name.
+        /// </summary>
+        public string AcquityQSMID
+        {
+            get { return name; }
+        }
+
+        /// <summary>
+        /// Runs a command XML on the pump, such as a startup.
+        /// </summary>
+        public void DoCommand(string xml)
+        {
+            iInstr.DoCommand(xml);
+        }
+
+        public void StopFlow()
+        {
+            serverLib.IInstr.Stop();
+        }
+
+        #endregion
 
         #region Status
 

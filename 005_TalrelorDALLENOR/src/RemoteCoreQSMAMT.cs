@@ -293,8 +293,8 @@ namespace Talrelor.DALLENOR
           for (int index = 0; index < 4; index++)
           {
             // Only the first line that differs is reported. Later lines that also differ wait for
-            // a later call.
-            if (ssv[index] != newssv[index])
+            // a later call. A line that the method leaves out (0, no change) is skipped.
+            if ((newssv[index] != 0) && (ssv[index] != newssv[index]))
             {
               changeNeeded = true;
               solventIndex = index;
@@ -1193,9 +1193,9 @@ namespace Talrelor.DALLENOR
       if (method.NeedsA) resources.Add("A");
       if (method.NeedsB) resources.Add("B");
       if (method.NeedsC) resources.Add("C");
-      // The D label is built as "D" plus the selection plus 1, and the key below uses Name rather
-      // than AcquityQSMID.
-      if (method.NeedsD) resources.Add("D" + (dName + 1).ToString());
+      // The D label is "D" plus the selection, and the key below uses Name rather than
+      // AcquityQSMID.
+      if (method.NeedsD) resources.Add("D" + dName.ToString());
       foreach (string sName in resources)
       {
         foreach (AutomationSolvent solv in solvents)
