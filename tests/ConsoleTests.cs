@@ -21,7 +21,6 @@ namespace Talrelor.DALLENOR.Tests
 
         public ConsoleTests()
         {
-            Globals.s_IRemote = new Stubs.SystemStandIn();
             sim = Server.Sim(Server.NewPump(out sys));
             container.SetConsoleArgs("localhost:8584");
             container.ShowAcquityQSM(sys);

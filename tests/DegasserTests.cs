@@ -21,7 +21,6 @@ namespace Talrelor.DALLENOR.Tests
 
         public DegasserTests()
         {
-            Globals.s_IRemote = new Stubs.SystemStandIn();
             sim = Server.Sim(Server.NewPump(out sys));
             Globals.GetRemoteInstrument<CachedRemoteQSMAdapter>("localhost:8584", sys);
         }
