@@ -28,6 +28,8 @@ namespace Talrelor.DALLENOR.Tests
         public AutomationTests()
         {
             pump = (RemoteCoreQSMAMT)Server.NewPump(out sys);
+            // The console's Stop Flow tests leave the flag set in this shared process.
+            Globals.stoppedFlow = false;
             Directory.CreateDirectory(AutomationSettings.Folder);
             File.WriteAllText(Path.Combine(AutomationSettings.Folder, "SystemSettings.xml"), string.Format(
                 "<S><SolventSelect><SSVTime>0.01</SSVTime></SolventSelect><Method><ConfirmSolvents>true</ConfirmSolvents></Method>" +
