@@ -293,8 +293,19 @@ namespace AcquityQSMServerLib
                     Update();
                     XmlDocument doc = new XmlDocument();
                     XmlElement root = Add(doc, "QSMPumpStatus", null);
+                    Add(root, "State", Ics("tSystemState", state));
+                    Add(root, "Function", Ics("tFunction", function));
+                    Add(root, "FunctionTextID", Ics("tFunctionTextID", functionTextId));
                     Add(root, "SealWashPumpState", SealWashState);
                     Add(root, "Pressure", Pressure.ToString("F0", CultureInfo.InvariantCulture));
+                    Add(root, "AccumulatorPressure", LeakTestPressure(0).ToString("F0", CultureInfo.InvariantCulture));
+                    Add(root, "PrimaryPressure", LeakTestPressure(PrimaryPressureDifference).ToString("F0", CultureInfo.InvariantCulture));
+                    Add(root, "AccumulatorLeakRate", LeakTestRate(0).ToString("F2", CultureInfo.InvariantCulture));
+                    Add(root, "PrimaryLeakRate", LeakTestRate(PrimaryPressureDifference).ToString("F2", CultureInfo.InvariantCulture));
+                    Add(root, "RunTime", LeakTestRunTime.ToString("F2", CultureInfo.InvariantCulture));
+                    Add(root, "TotalRunTime", LeakTestTotalRunTime.ToString("F2", CultureInfo.InvariantCulture));
+                    Add(root, "TestAttempt", LeakTestRunning ? leakTestAttempt : 0);
+                    Add(root, "PreviousTestResult", LeakTestRunning ? leakTestPreviousResult : "");
                     return doc.OuterXml;
                 }
             }

@@ -66,7 +66,7 @@ namespace Talrelor.DALLENOR
         private ConsoleButton cancelButton;
         private ConsoleLabel ssvPositionLabel;
         private ComboBox ssvPosition;
-        public ConsoleTextBox minutesEditBox;
+        public Talrelor.Controls.ConsoleTextBox minutesEditBox;
         private string healthCheckStatus;
         private string degasserHealthCheckTestCompletedStatusString;
         // Dictionary of alarms for DegasserHealthCheck test
@@ -1555,9 +1555,9 @@ namespace Talrelor.DALLENOR
                            ((ConsoleCheckBox)listeningChildControl).Checked = Convert.ToBoolean(item.Value);
                         }
 
-                        if(listeningChildControl is ConsoleTextBox)
+                        if(listeningChildControl is Talrelor.Controls.ConsoleTextBox)
                         {
-                            ((ConsoleTextBox)listeningChildControl).Value = (float)item.Value;
+                            ((Talrelor.Controls.ConsoleTextBox)listeningChildControl).Value = (float)item.Value;
                         }
 
                         if(listeningChildControl is ComboBox)

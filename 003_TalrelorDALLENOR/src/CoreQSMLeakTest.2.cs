@@ -9,10 +9,7 @@ using Crownwood.DotNetMagic.Controls;
 using Talrelor.DALLENOR.Remote;
 using Talrelor.DALLENOR.CommonForms;
 using Talrelor.DALLENOR.Remote.ServerLibEnum;
-using Talrelor.DALLENOR.DallenorPlot;
 
-using Resources = Talrelor.DALLENOR.LocalizedResources;
-using RcrUtil = Talrelor.DALLENOR.Utilities.RcrUtil;
 
 namespace Talrelor.DALLENOR
 {

@@ -2,11 +2,8 @@ using System.Windows.Forms;
 
 using Crownwood.DotNetMagic.Common;
 
-using Talrelor.Firmware;
-
 using Talrelor.DALLENOR.CommonForms;
 using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.Utilities;
 namespace Talrelor.DALLENOR
 {
     [System.Runtime.InteropServices.ComVisible(false)]
@@ -22,7 +19,7 @@ namespace Talrelor.DALLENOR
         //
         //
         // remote test wants target pressure for each pump
-        static string paramAccTargetPressure = "5890.08f"; //85 PSI
+        static string paramAccTargetPressure = "5890.08"; //85 PSI
         /// <summary>
         /// These values are kept as text and are static, so they are shared by every instance of
         /// the dialog and survive closing and reopening it within the same process.

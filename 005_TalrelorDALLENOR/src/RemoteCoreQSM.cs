@@ -230,6 +230,21 @@ namespace Talrelor.DALLENOR
             return serverLib.IDiag.GetDegasserHealthCheckResult(out resultsXml);
         }
 
+        public bool PerformLeakTest(float accPressure, ServerLibEnum.QSM_SOLVENTS solvent, ServerLibEnum.QSM_SOLVENT_SELECTION_VALVE_POSITIONS ssvPosition, float primeMinutes, ServerLibEnum.QSM_LEAK_TEST_END_POINTS endPoint, int retryAttempts)
+        {
+            return serverLib.IDiag.PerformLeakTest(accPressure, (int)solvent, (int)ssvPosition, primeMinutes, (int)endPoint, retryAttempts);
+        }
+
+        public bool GetLeakTestResults(out string resultsXml)
+        {
+            return serverLib.IDiag.GetLeakTestResults(out resultsXml);
+        }
+
+        public void TellSMToExitDiagnosticMode()
+        {
+            serverLib.IDiag.ExitDiagnosticMode();
+        }
+
         #endregion
 
         #region Console

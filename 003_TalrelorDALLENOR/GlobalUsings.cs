@@ -1,0 +1,1 @@
+global using ServerLibEnum = Talrelor.DALLENOR.Remote.ServerLibEnum;
