@@ -118,6 +118,15 @@ namespace Talrelor.DALLENOR
 
         public void SetSealWash(bool on) { remote.SetSealWash(on); }
 
+        public bool SetGPV(Remote.ServerLibEnum.QSM_SOLVENTS solvent) { return remote.SetGPV(solvent); }
+
+        public void MovePlunger(Remote.ServerLibEnum.QSM_PLUNGERS plunger, Remote.ServerLibEnum.QSM_PLUNGER_DIRECTIONS direction)
+        {
+            remote.MovePlunger(plunger, direction);
+        }
+
+        public bool RunWashPlungersDiagnostic() { return remote.RunWashPlungersDiagnostic(); }
+
         #endregion
     }
 }

@@ -30,6 +30,8 @@ namespace Talrelor.DALLENOR
             menu.Items.Add(pumpMenu);
             AddMenuItem("Set &Flow...", AcquityQSMGlobals.SetFlow_Click);
             AddMenuItem("&Stop Flow", AcquityQSMGlobals.StopFlow_Click);
+            AddMenuItem("Pump &Maintenance...", (sender, e) => new CoreQSMPumpMaintenance(AcquityQSMGlobals.RemoteQSM(configID)).ShowDialog(this));
+            AddMenuItem("&Wash Plungers...", (sender, e) => new CoreQSMPumpMaintenance(AcquityQSMGlobals.RemoteQSM(configID), pumpHeadMaintenancePages.washPlungersPage).ShowDialog(this));
             toolBar.ButtonClick += ToolBar_ButtonClick;
 
             QSMInstrumentImage image = new QSMInstrumentImage(configID);

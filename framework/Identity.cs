@@ -35,5 +35,15 @@ namespace Talrelor.DALLENOR
         {
             get { return "console" + FilenameRoot.ToLowerInvariant() + "help"; }
         }
+
+        /// <summary>
+        /// The help topic of a help ID, which the calling part's string table holds under that ID.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public string HelpKeyword(string helpId)
+        {
+            System.Reflection.Assembly part = System.Reflection.Assembly.GetCallingAssembly();
+            return AcquityResources.GetString(helpId, AcquityResources.Initialize(part.GetName().Name, part));
+        }
     }
 }

@@ -291,6 +291,9 @@ namespace AcquityQSMServerLib
                     Update();
                     XmlDocument doc = new XmlDocument();
                     XmlElement root = Add(doc, "QSMPumpStatus", null);
+                    Add(root, "State", Ics("tSystemState", state));
+                    Add(root, "Function", Ics("tFunction", function));
+                    Add(root, "FunctionTextID", Ics("tFunctionTextID", functionTextId));
                     Add(root, "SealWashPumpState", SealWashState);
                     Add(root, "Pressure", Pressure.ToString("F0", CultureInfo.InvariantCulture));
                     return doc.OuterXml;

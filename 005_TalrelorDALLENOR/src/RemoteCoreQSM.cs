@@ -213,6 +213,25 @@ namespace Talrelor.DALLENOR
 
         #endregion
 
+        #region Maintenance
+
+        public bool SetGPV(ServerLibEnum.QSM_SOLVENTS solvent)
+        {
+            return serverLib.IDiag.SetGPV((int)solvent);
+        }
+
+        public void MovePlunger(ServerLibEnum.QSM_PLUNGERS plunger, ServerLibEnum.QSM_PLUNGER_DIRECTIONS direction)
+        {
+            serverLib.IDiag.MovePlunger((int)plunger, (int)direction);
+        }
+
+        public bool RunWashPlungersDiagnostic()
+        {
+            return serverLib.IDiag.WashPlungers();
+        }
+
+        #endregion
+
         /// <summary>
         /// The pump object lives as long as the instrument server.
         /// </summary>
