@@ -150,5 +150,28 @@ namespace Talrelor.DALLENOR
                 Thread.Sleep(StatusInterval);
             }
         }
+
+        #region Print
+
+        /// <summary>
+        /// The function and the instrument that a printed report is headed with.
+        /// </summary>
+        protected string functionName;
+        protected string instrumentName;
+
+        /// <summary>
+        /// Prints a report with an image (ReportPrinter), headed with functionName and instrumentName.
+        /// </summary>
+        protected void Print(string report, System.Drawing.Bitmap image)
+        {
+            ReportPrinter.Print(this, functionName + " - " + instrumentName, report, image);
+        }
+
+        protected void Print(string report)
+        {
+            Print(report, null);
+        }
+
+        #endregion
     }
 }

@@ -31,6 +31,7 @@ namespace Talrelor.DALLENOR
             AddMenuItem("Set &Flow...", AcquityQSMGlobals.SetFlow_Click);
             AddMenuItem("&Stop Flow", AcquityQSMGlobals.StopFlow_Click);
             AddMenuItem("&Degasser Health Check...", (sender, e) => new CoreQSMDegasserHealthCheckTest(AcquityQSMGlobals.RemoteQSM(configID)).ShowDialog(this));
+            AddMenuItem("&Leak Test...", (sender, e) => new CoreQSMLeakTestUpdate(AcquityQSMGlobals.RemoteQSM(configID)).ShowDialog(this));
             AddMenuItem("Leak Test (&classic)...", (sender, e) => new CoreQSMLeakTest(AcquityQSMGlobals.RemoteQSM(configID)).ShowDialog(this));
             AddMenuItem("Pump &Maintenance...", (sender, e) => new CoreQSMPumpMaintenance(AcquityQSMGlobals.RemoteQSM(configID)).ShowDialog(this));
             AddMenuItem("&Wash Plungers...", (sender, e) => new CoreQSMPumpMaintenance(AcquityQSMGlobals.RemoteQSM(configID), pumpHeadMaintenancePages.washPlungersPage).ShowDialog(this));

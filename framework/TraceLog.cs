@@ -13,6 +13,11 @@ namespace Talrelor.DALLENOR
             Write(TraceLevel.Error, x.ToString(), x.Source);
         }
 
+        public static void WriteException(string message)
+        {
+            Write(TraceLevel.Error, message, null);
+        }
+
         public static void Write(TraceLevel level, string message, string source)
         {
             string line = string.Format("{0:HH:mm:ss.fff} {1} [{2}] {3}", DateTime.Now, level, source, message);

@@ -1,6 +1,8 @@
 extern alias qsmconsole;
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using qsmconsole::Talrelor.DALLENOR;
 using Xunit;
@@ -159,6 +161,188 @@ namespace Talrelor.DALLENOR.Tests
             Find<Button>("closeButton").PerformClick();
 
             Assert.Equal(staysInDiagnosticMode, sim.DiagnosticMode);
+        }
+
+        #endregion
+
+        #region Wizard
+
+        private Button NextButton
+        {
+            get { return Find<Button>("nextButton"); }
+        }
+
+        /// <summary>
+        /// Opens the wizard and waits until its first status lets it go on.
+        /// </summary>
+        private void OpenWizard()
+        {
+            dialog = new CoreQSMLeakTestUpdate(AcquityQSMGlobals.RemoteQSM(sys));
+            dialog.Show();
+            Assert.True(Wait(() => NextButton.Enabled && PumpStatus("State") == "Idle"));
+        }
+
+        private string Page()
+        {
+            return dialog.Controls.Find("leakTestWizardControl", true)[0].Controls.Cast<Control>()
+                .SelectMany(c => c.Controls.Cast<Control>()).Single(c => c.Visible && c.Name.EndsWith("Page")).Name;
+        }
+
+        /// <summary>
+        /// Walks to the summary page: the pressure, line D at valve position 2, the end point, no
+        /// prime, and the retries (none for 0).
+        /// </summary>
+        private void SetUpWizard(string pressure, bool column = false, int retries = 0)
+        {
+            OpenWizard();
+            NextButton.PerformClick();
+            Find<TextBox>("accTestPressureTextBox").Text = pressure;
+            Find<RadioButton>("solventLineDRadioButton").Checked = true;
+            Find<ComboBox>("ssvPositionSelectionComboBox").SelectedIndex = 1;
+            NextButton.PerformClick();
+            Find<RadioButton>(column ? "columnEndPointRadioButton" : "ventValveEndPointRadioButton").Checked = true;
+            Find<CheckBox>("primeSelectedLineCheckbox").Checked = false;
+            Find<CheckBox>("retryTestCheckBox").Checked = retries > 0;
+            Find<ComboBox>("retryTestTimesComboBox").SelectedIndex = Math.Max(0, retries - 1);
+            NextButton.PerformClick();
+        }
+
+        [Fact]
+        public void WizardRunShowsTheStatusThenTheResultsAndPrintsTheReport()
+        {
+            SetUpWizard("6000", retries: 2);
+            Assert.Equal("leakTestTestSetupSummaryPage", Page());
+            Assert.Equal("D2 ", Find<Label>("solventLineSummaryValueLabel").Text);
+            Assert.Equal("2", Find<Label>("retryTestSummaryValueLabel").Text);
+
+            NextButton.PerformClick();
+
+            Assert.Equal("S&top", NextButton.Text);
+            Assert.Equal("2", Server.Xml(sim.StatusXml).DocumentElement["SolventSelectionValveDPosition"].InnerText);
+            Assert.True(Wait(() => Find<TextBox>("accLeakRateStatusTextBox").Text == "3.00"));
+            Assert.NotEqual("0", Find<TextBox>("primaryPressureStatusTextBox").Text);
+            Assert.True(Wait(() => Find<WizardStatusProgressControl>("leakTestProgresStatus").ProgressValue > 0));
+            Assert.True(Wait(() => Page() == "leakTestResultPage", 15));
+            Assert.Equal("Passed", Find<Label>("accLeakTestResultTextBox").Text);
+            Assert.Equal("Passed", Find<TextBox>("primaryLeakTestResultTextBox").Text);
+            Assert.Equal("The test ran 1 time(s).", Find<Label>("leakTestRanTimesLabel").Text);
+
+            Find<Button>("printButton").PerformClick();
+
+            string report = Application.OpenForms.OfType<ReportPrinter>().Single().Controls["reportTextBox"].Text;
+            Assert.Contains("Accumulator pressure:     6000 psi\r\n  Primary pressure:         4000 psi\r\n  Solvent line:             D\r\n  Prime:                    no\r\n  End point:                vent valve\r\n  Additional test attempts: 2\r\n", report);
+        }
+
+        [Fact]
+        public void WizardStartWaitsForTheConfirmBoxWithTheColumnEndPoint()
+        {
+            SetUpWizard("6000", column: true);
+            Assert.True(Find<Panel>("pinPlugSummaryPanel").Visible);
+            Assert.False(NextButton.Enabled);
+
+            Find<CheckBox>("confirmSetupCheckBox").Checked = true;
+
+            Assert.True(NextButton.Enabled);
+        }
+
+        [Fact]
+        public void WizardStopAbortsTheRunAndStartRunsItAgain()
+        {
+            SetUpWizard("6000");
+            NextButton.PerformClick();
+            Assert.True(Wait(() => Find<TextBox>("accPressureStatusTextBox").Text != "0"));
+
+            NextButton.PerformClick();
+
+            Assert.Equal("None", PumpStatus("Function"));
+            Assert.Equal("&Start", NextButton.Text);
+            Assert.True(Wait(() => NextButton.Enabled));
+            NextButton.PerformClick();
+            Assert.Equal("Leak Test", PumpStatus("Function"));
+            Assert.Equal("S&top", NextButton.Text);
+            Assert.Equal("leakTestTestStatusPage", Page());
+        }
+
+        [Theory]
+        [InlineData(false, true)]
+        [InlineData(true, false)]
+        public void WizardCloseExitsDiagnosticModeUnlessTheEndPointWasTheVentValve(bool column, bool staysInDiagnosticMode)
+        {
+            SetUpWizard("6000", column);
+            Find<CheckBox>("confirmSetupCheckBox").Checked = true;
+            NextButton.PerformClick();
+            Assert.True(sim.DiagnosticMode);
+            NextButton.PerformClick();
+            Assert.True(Wait(() => Find<Button>("cancelButton").Enabled));
+
+            Find<Button>("cancelButton").PerformClick();
+
+            Assert.Equal(staysInDiagnosticMode, sim.DiagnosticMode);
+        }
+
+        [Theory]
+        [InlineData("2999", "leakTestTestSetupPage")]
+        [InlineData("14001", "leakTestTestSetupPage")]
+        [InlineData("3000", "leakTestTestSetupOptionsPage")]
+        public void WizardSetupPageRefusesAPressureOutsideItsRange(string pressure, string page)
+        {
+            OpenWizard();
+            NextButton.PerformClick();
+            Find<TextBox>("accTestPressureTextBox").Text = pressure;
+
+            NextButton.PerformClick();
+
+            Assert.Equal(page, Page());
+        }
+
+        [Fact]
+        public void WizardResetsAPumpInErrorOnceThenRefusesNextWhileItIsInError()
+        {
+            FieldInfo state = typeof(AcquityQSMServerLib.QSMServerClass).GetField("state", BindingFlags.Instance | BindingFlags.NonPublic);
+            state.SetValue(sim, "SystemStateError_5");
+            List<string> captions = new List<string>();
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Resetting the pump" || f.Text == "Leak Test Error").ToList())
+                    {
+                        captions.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                dialog = new CoreQSMLeakTestUpdate(AcquityQSMGlobals.RemoteQSM(sys));
+                dialog.Show();
+                Assert.True(Wait(() => captions.Count == 1 && PumpStatus("State") == "Idle"));
+                // The polls during the reset's message box may come in nested; let them settle.
+                Wait(() => false, 1);
+                Assert.True(Wait(() => NextButton.Enabled));
+                NextButton.PerformClick();
+                Assert.Equal("leakTestTestSetupPage", Page());
+                state.SetValue(sim, "SystemStateError_5");
+                Assert.True(Wait(() => Find<TextBox>("accPressureStatusTextBox").Text != "" && PumpStatus("State") == "Error", 2));
+                Wait(() => false, 1);
+
+                NextButton.PerformClick();
+            }
+
+            Assert.Equal(new[] { "Resetting the pump", "Leak Test Error" }, captions);
+            Assert.Equal("leakTestTestSetupPage", Page());
+        }
+
+        [Theory]
+        [InlineData("6000", "The primary head is tested at 4000 psi.")]
+        [InlineData("3000", "The primary head is tested at 1000 psi.")]
+        [InlineData("20000", "The primary head is tested at 12000 psi.")]
+        public void WizardShowsThePrimaryPressureOfAnInRangeAccumulatorPressure(string pressure, string label)
+        {
+            OpenWizard();
+
+            Find<TextBox>("accTestPressureTextBox").Text = pressure;
+
+            Assert.Equal(label, Find<Label>("accPrimaryPressureLabel").Text);
         }
 
         #endregion

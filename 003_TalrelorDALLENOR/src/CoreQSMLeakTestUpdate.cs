@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using AeroWizard;
 
 using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.AcquityPlot;
 using QSM_LEAK_TEST_END_POINTS = Talrelor.DALLENOR.Remote.ServerLibEnum.QSM_LEAK_TEST_END_POINTS;
 using QSM_SOLVENTS = Talrelor.DALLENOR.Remote.ServerLibEnum.QSM_SOLVENTS;
 using QSM_SOLVENT_SELECTION_VALVE_POSITIONS = Talrelor.DALLENOR.Remote.ServerLibEnum.QSM_SOLVENT_SELECTION_VALVE_POSITIONS;
@@ -864,7 +863,7 @@ namespace Talrelor.DALLENOR
 
                 //Get Solvent and Solvent Selection Info
                 QSM_SOLVENTS solvent = QSM_SOLVENTS.QSM_SOLVENT_A;
-                // The position stays 0 unless line D is chosen and the position list is visible.
+                // The position stays 0 unless line D is chosen on a pump with a selection valve.
                 int ssvPosition = 0;
                 this.GetSolventSelection(ref solvent, ref ssvPosition);
                 QSM_SOLVENT_SELECTION_VALVE_POSITIONS position = (QSM_SOLVENT_SELECTION_VALVE_POSITIONS)ssvPosition;
@@ -930,8 +929,7 @@ namespace Talrelor.DALLENOR
             else if (this.solventLineDRadioButton.Checked)
             {
                 solvent = QSM_SOLVENTS.QSM_SOLVENT_D;
-                // The list is visible only when hasSSV is true and line D is checked.
-                if (this.ssvPositionSelectionComboBox.Visible)
+                if (this.hasSSV)
                     ssvPosition = this.ssvPositionSelectionComboBox.SelectedIndex + 1;
             }
         }
@@ -1433,8 +1431,8 @@ namespace Talrelor.DALLENOR
             // 
             this.accTestPressureTextBox.BackColor = System.Drawing.Color.White;
             this.accTestPressureTextBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.accTestPressureTextBox.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.CBS_EDIT;
-            this.accTestPressureTextBox.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.CFS_EQUIP_VALUE_DISPLAY;
+            this.accTestPressureTextBox.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.EditableField;
+            this.accTestPressureTextBox.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Value;
             this.accTestPressureTextBox.DecimalPlaces = 0;
             this.accTestPressureTextBox.Exclusive = false;
             resources.ApplyResources(this.accTestPressureTextBox, "accTestPressureTextBox");
