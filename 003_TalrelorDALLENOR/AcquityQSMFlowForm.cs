@@ -9,7 +9,8 @@ namespace Talrelor.DALLENOR
 {
     /// <summary>
     /// The flow dialog: the pump's flow and composition, set through IRemoteQSM.SetFlow when they
-    /// are accepted (a flow of 0 or more, percentages from 0 to 100 that add up to 100).
+    /// are accepted (a flow from 0 to AcquityQSMGlobals.MaxFlowRate, percentages from 0 to 100
+    /// that add up to 100).
     /// </summary>
     public class AcquityQSMFlowForm : Form
     {
@@ -90,9 +91,9 @@ namespace Talrelor.DALLENOR
         {
             float flow;
             float[] percent = new float[4];
-            if (!float.TryParse(flowTextBox.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out flow) || flow < 0)
+            if (!float.TryParse(flowTextBox.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out flow) || flow < 0 || flow > AcquityQSMGlobals.MaxFlowRate)
             {
-                errorLabel.Text = Resources.GetString("FlowForm_ErrorFlow");
+                errorLabel.Text = string.Format(Resources.GetString("FlowForm_ErrorFlow"), AcquityQSMGlobals.MaxFlowRate);
                 return;
             }
             float sum = 0;

@@ -16,6 +16,7 @@ namespace Talrelor.DALLENOR
         private readonly ToolStripMenuItem pumpMenu = new ToolStripMenuItem("&Pump");
         private readonly PictureBox degasserPictureBox = new PictureBox();
         private readonly IndicateDegasserState degasserState;
+        private readonly QSMInstrumentImage image;
         private readonly ToolStripStatusLabel sealWashLabel = new ToolStripStatusLabel();
         private readonly Timer timer = new Timer();
         private string degasserText;
@@ -37,7 +38,7 @@ namespace Talrelor.DALLENOR
             AddMenuItem("&Wash Plungers...", (sender, e) => new CoreQSMPumpMaintenance(AcquityQSMGlobals.RemoteQSM(configID), pumpHeadMaintenancePages.washPlungersPage).ShowDialog(this));
             toolBar.ButtonClick += ToolBar_ButtonClick;
 
-            QSMInstrumentImage image = new QSMInstrumentImage(configID);
+            image = new QSMInstrumentImage(configID);
             image.Location = new Point(12, 70);
             degasserPictureBox.Location = new Point(12, 236);
             degasserPictureBox.Size = new Size(16, 16);
@@ -78,20 +79,24 @@ namespace Talrelor.DALLENOR
         }
 
         /// <summary>
-        /// Keeps the tool bar, the degasser indicator and the seal wash line current.
+        /// Keeps the tool bar, the instrument image's LEDs, the degasser indicator and the seal wash
+        /// line current.
         /// </summary>
         private void ShowPump()
         {
             AcquityQSMGlobals.SetPumpButtons(configID, toolBar);
             sealWashLabel.Text = AcquityQSMGlobals.IsSealWashActive(configID) ? "Seal wash running" : "Seal wash off";
             string text = null;
+            string ledState = null;
             string status = AcquityQSMGlobals.IsPumpOnline(configID) ? AcquityQSMGlobals.RemoteQSM(configID).StatusXml : null;
             if (status != null)
             {
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(status);
                 text = doc.DocumentElement["DegasserHealthCheckStatus"].InnerText;
+                ledState = doc.DocumentElement["LedState"].InnerText;
             }
+            image.ShowStatus(ledState);
             if (text != degasserText)
             {
                 degasserText = text;

@@ -38,7 +38,7 @@ namespace Talrelor.DALLENOR.Tests
 
         /// <summary>
         /// Opens the flow dialog through the Set Flow menu entry, enters the values and accepts
-        /// them; false when no dialog opens.
+        /// them (a dialog that refuses them is then cancelled); false when no dialog opens.
         /// </summary>
         private static bool SetFlowThroughDialog(params string[] values)
         {
@@ -58,6 +58,10 @@ namespace Talrelor.DALLENOR.Tests
                         form.Controls[boxes[i]].Text = values[i];
                     }
                     ((Button)form.Controls["okButton"]).PerformClick();
+                    if (form.DialogResult != DialogResult.OK)
+                    {
+                        form.Close();
+                    }
                 }
             };
             timer.Start();
@@ -103,6 +107,16 @@ namespace Talrelor.DALLENOR.Tests
             Assert.Equal(opens, SetFlowThroughDialog("0.8", "50", "50", "0", "0"));
             string status = AcquityQSMGlobals.RemoteQSM(sys).StatusXml;
             Assert.Equal(opens, status.Contains("<Flow>0.800</Flow>") && status.Contains("<CompositionB>50.0</CompositionB>"));
+        }
+
+        [Theory]
+        [InlineData("600", "0.000")]
+        [InlineData("500", "500.000")]
+        public void SetFlowRefusesAFlowAboveMaxFlowRate(string flow, string sent)
+        {
+            Assert.True(SetFlowThroughDialog(flow, "100", "0", "0", "0"));
+
+            Assert.Equal(sent, Server.Xml(AcquityQSMGlobals.RemoteQSM(sys).StatusXml).DocumentElement["Flow"].InnerText);
         }
 
         [Fact]
@@ -160,6 +174,31 @@ namespace Talrelor.DALLENOR.Tests
             Assert.Equal(new Point(12, 12), image.Controls["ledPictureBox1"].Location);
             Assert.Equal(new Point(26, 12), image.Controls["ledPictureBox2"].Location);
             Assert.Equal(Color.LimeGreen, image.Controls["ledPictureBox2"].BackColor);
+        }
+
+        [Fact]
+        public void InstrumentImageLedsInTheConsoleWindowFollowThePump()
+        {
+            using (ConsoleForm window = new ConsoleForm("localhost:8584", sys))
+            {
+                window.Show();
+                Control image = window.Controls.OfType<QSMInstrumentImage>().Single();
+                Func<Color, Color, bool> shows = (first, second) => Server.WaitFor(() =>
+                {
+                    Application.DoEvents();
+                    return image.Controls["ledPictureBox1"].BackColor == first && image.Controls["ledPictureBox2"].BackColor == second;
+                }, 5);
+
+                Assert.True(shows(Color.LimeGreen, Color.LimeGreen));
+                sim.SetFlow(1f, 100, 0, 0, 0);
+                Assert.True(shows(Color.LimeGreen, Color.DodgerBlue));
+                SetState("SystemStateError_5");
+                Assert.True(shows(Color.LimeGreen, Color.Red));
+                sim.IsOnline = false;
+                Assert.True(shows(Color.DimGray, Color.Gold));
+                // The window's poll goes on after it is disposed; the program closes with it.
+                ((Timer)typeof(ConsoleForm).GetField("timer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window)).Dispose();
+            }
         }
 
         [Theory]

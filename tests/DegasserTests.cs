@@ -106,7 +106,7 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
-        public void StartOnAPumpInErrorResetsItThenRunsOnIdle()
+        public void StartOnAPumpInErrorResetsItThenRunsOnIdleAtTheChosenValvePosition()
         {
             sim.StartDegasserHealthCheck(false, false, false, new bool[6], false, 0.001f);
             Assert.True(Server.WaitFor(() => PumpStatus("State") == "Error", 5));
@@ -114,12 +114,15 @@ namespace Talrelor.DALLENOR.Tests
             sim.GetDegasserHealthCheckResult(out failed);
             Open(0.01f);
             Assert.Equal("Degasser no vacuum", Shown("pumpStatus"));
+            ((CheckBox)dialog.Controls["primeD"]).Checked = true;
+            ((ComboBox)dialog.Controls["ssvPosition"]).SelectedIndex = 4;
 
-            Start("0.02", true);
+            Start("0.02", true, false, false, true);
 
             Assert.Equal("Idle", PumpStatus("State"));
             Assert.Equal("None", PumpStatus("Function"));
             Assert.True(Wait(() => Shown("result") == "Passed"));
+            Assert.Equal("5", PumpStatus("SolventSelectionValveDPosition"));
             Assert.Contains("Reason: Degasser no vacuum", CoreQSMDegasserHealthCheckTest.XmlToText(failed));
         }
 

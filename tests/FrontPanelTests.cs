@@ -131,6 +131,34 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         [Fact]
+        public void EditingItemChosenWhileAnotherIsEditedShowsOnlyItsButtonsAndActsOnItsControl()
+        {
+            string settings = Path.GetTempFileName();
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "FrontPanel", "StartupSettings.xml"), settings, true);
+            using (FrontPanelForm window = new FrontPanelForm(qsm, settings))
+            {
+                window.Show();
+                BaseMenuItem edit = Item("Parameter entry");
+                BaseMenuItem prime = Item("Prime A/B solvents");
+
+                prime.PerformClick();
+                edit.PerformClick();
+                Assert.True(page.Visible && edit.MenuDisplay.Visible && !prime.MenuDisplay.Visible);
+                Find<ControllerWritableLabel>(page, "cwl_FlowStatus").EnterValue("0.5");
+                edit.MenuDisplay.AcceptButton.PerformClick();
+                Assert.Equal("0.500", Pump("Flow"));
+
+                edit.PerformClick();
+                prime.PerformClick();
+                Assert.True(prime.MainControl.Visible && prime.MenuDisplay.Visible && !edit.MenuDisplay.Visible);
+                Find<CheckBox>(prime.MainControl, "ccb_D2").Checked = true;
+                Find<ControllerWritableLabel>(prime.MainControl, "cwl_Time").EnterValue("0.1");
+                prime.MenuDisplay.AcceptButton.PerformClick();
+                Assert.Equal("Prime", Pump("Function"));
+            }
+        }
+
+        [Fact]
         public void SealWashPrimeAsksBeforeStartingAndStopsWithoutAsking()
         {
             Assert.True(Answering(DialogResult.Cancel, () => Item("Prime seal wash").PerformClick()));

@@ -283,8 +283,9 @@ namespace Talrelor.DALLENOR.Tests
         [Theory]
         [InlineData("2999", "leakTestTestSetupPage")]
         [InlineData("14001", "leakTestTestSetupPage")]
+        [InlineData("", "leakTestTestSetupPage")]
         [InlineData("3000", "leakTestTestSetupOptionsPage")]
-        public void WizardSetupPageRefusesAPressureOutsideItsRange(string pressure, string page)
+        public void WizardSetupPageRefusesAnEmptyPressureOrOneOutsideItsRange(string pressure, string page)
         {
             OpenWizard();
             NextButton.PerformClick();

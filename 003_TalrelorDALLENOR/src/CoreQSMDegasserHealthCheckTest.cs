@@ -895,7 +895,6 @@ namespace Talrelor.DALLENOR
                             wasInstrumentInErrorStateOnStartButtonClicked = true;
                             startSuccess = true;
                             EnablePrimeControls(false);
-                            ssvPosition.Enabled = false;
                         }
                         else
                         {

@@ -24,6 +24,10 @@ namespace Talrelor.DALLENOR.CompactUtilities
 
         public string ReferenceText { get; set; }
 
+        /// <summary>
+        /// An editing item: selecting it ends the editing of another item first, as that item's
+        /// Cancel would, so that one item is edited at a time.
+        /// </summary>
         public bool IsBaseMenu { get; set; }
 
         /// <summary>
@@ -145,9 +149,23 @@ namespace Talrelor.DALLENOR.CompactUtilities
                     Click(this, e);
                 }
             }
-            else if (Select != null)
+            else
             {
-                Select(this, e);
+                if (IsBaseMenu && MenuDisplay != null && Owner != null)
+                {
+                    foreach (ToolStripItem item in Owner.Items)
+                    {
+                        BaseMenuItem other = item as BaseMenuItem;
+                        if (other != null && other != this && other.IsBaseMenu && other.MenuDisplay != null && other.MainControl.Editing)
+                        {
+                            EndEdit(other.MainControl, false);
+                        }
+                    }
+                }
+                if (Select != null)
+                {
+                    Select(this, e);
+                }
             }
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -87,6 +88,22 @@ namespace Talrelor.DALLENOR
                 leds[i].BackColor = Color.LimeGreen;
                 leds[i].BringToFront();
             }
+        }
+
+        /// <summary>
+        /// Shows the instrument on the LEDs: the first is Ok while it is connected and Off when
+        /// not; the second shows its status's LedState as the front panel's LED does (Off for an
+        /// unknown state, Safe when not connected). ledState is null when it is not connected.
+        /// </summary>
+        public void ShowStatus(string ledState)
+        {
+            LED.Mode mode = LED.Mode.Safe;
+            if (ledState != null && !Enum.TryParse(ledState, true, out mode))
+            {
+                mode = LED.Mode.Off;
+            }
+            leds[0].BackColor = CompactUtilities.LEDStatusControl.Colors[(int)(ledState != null ? LED.Mode.Ok : LED.Mode.Off)];
+            leds[1].BackColor = CompactUtilities.LEDStatusControl.Colors[(int)mode];
         }
 
         protected override void Dispose(bool disposing)

@@ -6,7 +6,7 @@ namespace Talrelor.DALLENOR
     /// <summary>
     /// The older console library's number box. Unlike the newer one, Value is the number written
     /// even while it lies outside Minimum to Maximum (HasError is then set), so that the caller can
-    /// refuse it.
+    /// refuse it; with no number written, it is negative infinity, below any Minimum.
     /// </summary>
     public class ConsoleTextBox : Talrelor.Controls.ConsoleTextBox
     {
@@ -24,7 +24,7 @@ namespace Talrelor.DALLENOR
             get
             {
                 float number;
-                return float.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out number) ? number : base.Value;
+                return float.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out number) ? number : float.NegativeInfinity;
             }
             set { base.Value = value; }
         }
