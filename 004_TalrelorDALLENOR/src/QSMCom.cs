@@ -471,12 +471,12 @@ namespace Talrelor.DALLENOR
                 }
                 else
                 {
-                    // With no instrument interface, the LED shows safe mode and a not-connected
-                    // message is built. The error flag stays false, so the message goes to the
-                    // state text without being marked as an error.
+                    // With no instrument interface, the LED shows safe mode and the not-connected
+                    // message is shown as the state text, marked as an error.
                     PageControlsState["lsc_Flow"]["Selection"].InnerText = LEDHelper(LED.Mode.Safe);
 
                     offline = true;
+                    error = true;
                     message = base.Resources.GetICSEnumeration("tSystemState", "SystemStateError_5");
                     errorMessage = base.Resources.GetString("QSMControlPanel_NotConnected");
                 }
