@@ -37,7 +37,8 @@ namespace Talrelor.DALLENOR.Tests
         }
 
         /// <summary>
-        /// A method at 0.5 mL/min, 70 % A and 30 % D from the valve position given.
+        /// A method at 0.5 mL/min, 70 % A and 30 % D from the valve position given (solvent D not
+        /// named when null).
         /// </summary>
         private static string Method(int d, string solventD = "Acetonitrile", string wrap = null)
         {
@@ -45,7 +46,7 @@ namespace Talrelor.DALLENOR.Tests
                 "<InitialCompositionC>0</InitialCompositionC><InitialCompositionD>30</InitialCompositionD><SolventSelectionD>" + d +
                 "</SolventSelectionD><FlowRamp>0.2</FlowRamp><MaxPressure>12000</MaxPressure>";
             return "<QSMMethod>" + (wrap == null ? conditions : "<" + wrap + ">" + conditions + "</" + wrap + ">") +
-                "<SolventNameA>Water</SolventNameA><SolventNameD>" + solventD + "</SolventNameD><RunTime>0.05</RunTime></QSMMethod>";
+                "<SolventNameA>Water</SolventNameA>" + (solventD == null ? "" : "<SolventNameD>" + solventD + "</SolventNameD>") + "<RunTime>0.05</RunTime></QSMMethod>";
         }
 
         private XmlElement Status()
@@ -132,8 +133,13 @@ namespace Talrelor.DALLENOR.Tests
         [InlineData(1, "Acetonitrile", false)]
         [InlineData(2, "Acetonitrile", false)]
         [InlineData(3, "Hexane", false)]
-        public void ValidateMethodChecksTheSolventAtTheValvePosition(int d, string solventD, bool valid)
+        [InlineData(3, null, true)]
+        [InlineData(0, "methanol", true)]
+        [InlineData(254, "Acetonitrile", true, 2)]
+        public void ValidateMethodChecksTheSolventAtTheValvePosition(int d, string solventD, bool valid, int valveD = 1)
         {
+            Server.Sim(pump).SetSolventSelectionValvePosition(3, valveD);
+
             Assert.Equal(valid, pump.ValidateMethod(Method(d, solventD)));
 
             Assert.Equal(valid ? null : "Solvent D" + d + ": the method needs " + solventD + ", which the system does not have there", pump.AutoError);
@@ -187,6 +193,17 @@ namespace Talrelor.DALLENOR.Tests
 
             Assert.Equal(0, pump.StartupStage);
             Assert.Equal(new[] { "0.400", "50.0", "50.0", "3" }, FlowAndComposition());
+        }
+
+        [Fact]
+        public void RunStartupWhoseCommandFailsReturnsToReady()
+        {
+            pump.StoreSettings(true, false, "<StartupSettings><Settings /></StartupSettings>");
+
+            Assert.True(pump.RunStartup(true, false));
+            Thread.Sleep(1000);
+
+            Assert.Equal(new object[] { StState.READY, 0 }, new object[] { pump.StartupState, pump.StartupStage });
         }
 
         [Fact]

@@ -958,8 +958,8 @@ namespace Talrelor.DALLENOR
       // Flows are compared as whole thousandths, truncated. Example: 0.35 becomes 350, so small
       // float noise below 0.001 does not block a match.
       int target = (int)(targetFlow * 1000f);
-      // Checks about once a second for up to 30 checks. The ChangingFlow activity is raised on
-      // each pass and cleared once afterwards.
+      // Checks about once a second for up to 30 checks; a match on the last check still counts.
+      // The ChangingFlow activity is raised on each pass and cleared once afterwards.
       while (attempts++ < 30)
       {
         IAutomationServer2 server = AutomationServer as IAutomationServer2;
@@ -973,7 +973,7 @@ namespace Talrelor.DALLENOR
       IAutomationServer2 finalServer = AutomationServer as IAutomationServer2;
       if (finalServer != null)
         finalServer.SetActivity(AutomationActivity.ChangingFlow, false);
-      return attempts < 30;
+      return attempts <= 30;
     }
 
     /// <summary>
@@ -989,6 +989,9 @@ namespace Talrelor.DALLENOR
       {
         SolventCatalog cat = new SolventCatalog();
         cat.Load(false);
+        float[] comp = new float[4];
+        int[] ssv = new int[4];
+        GetCurrentFlow(comp, ssv);
         int count = 0;
         foreach (AutomationSolvent solvent in Solvents)
         {
@@ -997,8 +1000,13 @@ namespace Talrelor.DALLENOR
             if (solvent.HasSSV && (solvent.Selections > 1))
             {
               // For a line with a valve, the method's one-based selection is turned into a
-              // zero-based index. A line without one always uses index 0.
-              if (!ValidateSolvent(cat, method, count, method.SolventSelection(count) - 1))
+              // zero-based index. "No change" (0) checks the position the valve is at, and "next"
+              // (254) the one after it, wrapping 6 to 1 as ChangeSSV does. A line without a valve
+              // always uses index 0.
+              int selection = method.SolventSelection(count);
+              if (selection == 0) selection = ssv[count];
+              else if (selection == 254) selection = (ssv[count] >= 6) ? 1 : ssv[count] + 1;
+              if (!ValidateSolvent(cat, method, count, selection - 1))
                 return false;
             }
             else
@@ -1041,9 +1049,9 @@ namespace Talrelor.DALLENOR
       bool validated = true;
       XmlDocument doc = method.Document;
       string nodeName = string.Format("SolventName{0}", ((char)((int)'A' + solventIndex)).ToString());
-      string methodSolventName = doc.DocumentElement[nodeName].InnerText;
+      string methodSolventName = (doc.DocumentElement[nodeName] == null) ? "" : doc.DocumentElement[nodeName].InnerText;
       string desc = "";
-      // An empty solvent name in the method always passes.
+      // An empty or missing solvent name in the method always passes.
       if (methodSolventName.Length > 0)
       {
         desc = ((char)((int)'A' + solventIndex)).ToString();
@@ -1425,9 +1433,9 @@ namespace Talrelor.DALLENOR
       catch (Exception ex)
       {
         TraceLog.Write(TraceLevel.Error, "Exception :" + ex.Message, "RemoteCoreQSMAMT.StartupProc");
+        SetState(StState.READY);
       }
-      // The stage is cleared after any other exception as well. In that case startupState is not
-      // reset.
+      // The stage is cleared after any other exception as well, and the startup returns to Ready.
       StartupStage = (int)Stage.Null;
     }
     #endregion
