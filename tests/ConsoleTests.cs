@@ -219,6 +219,27 @@ namespace Talrelor.DALLENOR.Tests
             indicator.DegasserImageTimer.Stop();
         }
 
+        [Fact]
+        public void DegasserWarningBlinksOnTheThreadOfItsWindow()
+        {
+            using (Form window = new Form())
+            {
+                PictureBox picture = new PictureBox();
+                window.Controls.Add(picture);
+                window.Show();
+                IndicateDegasserState indicator = new IndicateDegasserState(picture);
+                int toggles = 0;
+                bool otherThread = false;
+                picture.VisibleChanged += (s, e) => { toggles++; otherThread |= window.InvokeRequired; };
+
+                indicator.DisplayDegasserState(indicator.DegasserStateWarningResource);
+
+                Assert.True(Server.WaitFor(() => { Application.DoEvents(); return toggles >= 2; }, 5));
+                indicator.DegasserImageTimer.Stop();
+                Assert.False(otherThread);
+            }
+        }
+
         [Theory]
         [InlineData("1.70", false, true, false)]
         [InlineData("1.71", false, false, true)]

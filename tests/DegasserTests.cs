@@ -74,6 +74,7 @@ namespace Talrelor.DALLENOR.Tests
         {
             Open(0.01f);
             ((ComboBox)dialog.Controls["ssvPosition"]).SelectedIndex = 2;
+            ((CheckBox)dialog.Controls["primeD"]).Checked = false;
 
             Start("0.03", true, false, false, true);
 
@@ -119,6 +120,7 @@ namespace Talrelor.DALLENOR.Tests
 
             Start("0.02", true, false, false, true);
 
+            Assert.False(dialog.Controls["ssvPosition"].Enabled);
             Assert.Equal("Idle", PumpStatus("State"));
             Assert.Equal("None", PumpStatus("Function"));
             Assert.True(Wait(() => Shown("result") == "Passed"));
@@ -150,6 +152,7 @@ namespace Talrelor.DALLENOR.Tests
             Open();
 
             Assert.Equal(shown, dialog.Controls["ssvPosition"].Visible);
+            Assert.Equal(shown, dialog.Controls["ssvPosition"].Enabled);
         }
 
         [Theory]

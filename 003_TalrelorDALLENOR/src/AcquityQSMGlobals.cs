@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml;
 using System.Windows.Forms;
 using System.Runtime.Remoting;
@@ -87,24 +88,24 @@ namespace Talrelor.DALLENOR
                     return null;
             }
         }
-        static bool? isServer170 = null;
+        static Dictionary<string, bool> isServer170 = new Dictionary<string, bool>();
         public static bool IsServer170(bool orLater, string configID)
         {
-            // The first answer is cached for the whole process, so later calls ignore both orLater
-            // and configID; a caller asking with a different orLater value or another
-            // configuration gets the first result.
-            if (!isServer170.HasValue)
-                isServer170 = Compat(configID).IsServer170(orLater);
-            return isServer170.Value;
+            // Each answer is cached for the whole process, one for each orLater value and
+            // configuration.
+            string key = orLater + configID;
+            if (!isServer170.ContainsKey(key))
+                isServer170[key] = Compat(configID).IsServer170(orLater);
+            return isServer170[key];
         }
-        static bool? isServer171 = null;
+        static Dictionary<string, bool> isServer171 = new Dictionary<string, bool>();
         public static bool IsServer171(bool orLater, string configID)
         {
-            // Same process-wide caching as IsServer170: only the first call's orLater and configID
-            // decide the value.
-            if (!isServer171.HasValue)
-                isServer171 = Compat(configID).IsServer171(orLater);
-            return isServer171.Value;
+            // Cached as IsServer170 is.
+            string key = orLater + configID;
+            if (!isServer171.ContainsKey(key))
+                isServer171[key] = Compat(configID).IsServer171(orLater);
+            return isServer171[key];
         }
         public static IQSMFormManagerCompatibility Compat(string configID)
         {
@@ -332,8 +333,7 @@ namespace Talrelor.DALLENOR
                 else
                 {
                     IdentityInfo info = Identity.Info();
-                    // The input argument is ignored here; the dialog always opens on Flow.
-                    SetFlow_Click(AcquityQSMFlowForm.Input.Flow, Globals.GetInstrumentConfigName(info.InstrumentType));
+                    SetFlow_Click(input, Globals.GetInstrumentConfigName(info.InstrumentType));
                 }
             }
             catch (Exception ex)

@@ -24,8 +24,16 @@ namespace Talrelor.DALLENOR
                 MutexCreator secmutex = new MutexCreator();
                 m = secmutex.CreateMutexNoSecurity("QSMControlPanelContext");
             }
-            // Blocks until the mutex is free; Dispose releases it only when this wait succeeded.
-            isLocked = m.WaitOne();
+            // Blocks until the mutex is free; Dispose releases it only when this wait succeeded. A
+            // mutex that its last holder abandoned is owned all the same.
+            try
+            {
+                isLocked = m.WaitOne();
+            }
+            catch (AbandonedMutexException)
+            {
+                isLocked = true;
+            }
         }
         public bool IsLocked
         {

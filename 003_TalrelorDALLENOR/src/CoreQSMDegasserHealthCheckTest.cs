@@ -62,6 +62,7 @@ namespace Talrelor.DALLENOR
         private bool[] primeDSSV = new bool[6];
         private bool shouldShowTestCompletedMessage = false;
         private bool testIsRunning = false;
+        private bool hasSSVOnLineD = false;
         private static string additionalMessageNotFoundCheckText = "<not found>";
         private ConsoleButton cancelButton;
         private ConsoleLabel ssvPositionLabel;
@@ -117,7 +118,7 @@ namespace Talrelor.DALLENOR
                 RuntimeCounter.Units = Resources.GetString("DegasserHealthCheck_Min");
 
                 // Configure SSV controls
-                ConfigureSSVControls();
+                hasSSVOnLineD = ConfigureSSVControls();
 
                 // Set control label colors
                 BackColor = healthCheckDetailsLabel.BackColor;
@@ -765,9 +766,8 @@ namespace Talrelor.DALLENOR
         //******************************************************************
         private void primeD_CheckedChanged(object sender, EventArgs e)
         {
-            // This reloads the pump configuration on every toggle. The picker is enabled only
-            // while a valve exists and line D is checked.
-            if (ConfigureSSVControls())
+            // The picker is enabled only while a valve exists and line D is checked.
+            if (hasSSVOnLineD)
                 ssvPosition.Enabled = primeD.Checked;
         }
 
@@ -919,7 +919,8 @@ namespace Talrelor.DALLENOR
         //******************************************************************
         protected override void AdditionalStatusUpdateRunning(XmlNode statusRoot)
         {
-            // Runs once per test. testIsRunning is set here but is never reset in this class.
+            // Runs once per test. testIsRunning is set here and cleared with the other flags of a
+            // run in ResetControlFlags.
             if (!testIsRunning)
             {
                 // After an abort the button is not flipped back to Stop.
@@ -1042,7 +1043,8 @@ namespace Talrelor.DALLENOR
                     SetLabelText(true, false, true, result, Resources.GetString("DegasserHealthCheck_ResultFailed"));
                 }
 
-                shouldShowTestCompletedMessage = false;
+                // The pump status shows the completed message once the pump is idle after a pass.
+                shouldShowTestCompletedMessage = true;
                 wasResultDisplayed = true;
 
                 // Clearing the flags here lets a following error poll show a new result again.
@@ -1113,9 +1115,9 @@ namespace Talrelor.DALLENOR
             // index runs from 0 to 5, matching D1 to D6.
             primeDSSV = new bool[6];
 
-            // With a valve present, only the selected position is primed. Without a valve (the
-            // combo is disabled), every entry copies the D checkbox.
-            if (primeD.Checked && ssvPosition.Enabled)
+            // With a valve present, only the selected position is primed. Without a valve, every
+            // entry copies the D checkbox.
+            if (primeD.Checked && hasSSVOnLineD)
             {
                 for (int i = 0; i < primeDSSV.Length; i++)
                 {
@@ -1166,7 +1168,7 @@ namespace Talrelor.DALLENOR
                                                                               primeB.Checked,
                                                                               primeC.Checked,
                                                                               GetSSVPrimeConfiguration(), 
-                                                                              ssvPosition.Enabled, 
+                                                                              primeD.Checked && hasSSVOnLineD, 
                                                                               duration);
                 if (isSendStartSuccess)
                 {
@@ -1262,6 +1264,7 @@ namespace Talrelor.DALLENOR
             hasStartedTheActualTest = false;
             wasInstrumentInErrorStateOnStartButtonClicked = false;
             wasResultDisplayed = false;
+            testIsRunning = false;
         }
 
         //******************************************************************
@@ -1320,14 +1323,13 @@ namespace Talrelor.DALLENOR
             }
             
 
-            // While a start is pending, the button is disabled when the function text neither
+            // While a start is pending, the button is disabled when the function text ID neither
             // starts with the function name nor equals the running ID. This stops a second press
-            // before the instrument confirms the test. Note that this check reads
-            // globalFunctionText, while the checks above read globalFunctionTextID.
+            // before the instrument confirms the test.
             if ((hasSentStartDiagnosticCommand || wasInstrumentInErrorStateOnStartButtonClicked) &&
                 startStopButton.Enabled &&
                 !wasResultDisplayed &&
-                !globalFunctionText.ToLower().StartsWith(FunctionName.ToLower()) &&
+                !globalFunctionTextID.ToLower().StartsWith(FunctionName.ToLower()) &&
                 !string.Equals(globalFunctionTextID, degasserHealthCheckRunningStatusString))
                 startStopButton.Enabled = false;
         }
@@ -1346,9 +1348,9 @@ namespace Talrelor.DALLENOR
             primeUnitsLabel.Enabled = enable;
             minutesEditBox.Enabled = enable;
 
-            // The picker follows the D checkbox even when the prime controls are being disabled,
-            // so callers that need it disabled set it again afterwards.
-            ssvPosition.Enabled = primeD.Checked;
+            // The picker is enabled with the prime controls, while a valve exists and line D is
+            // checked.
+            ssvPosition.Enabled = enable && primeD.Checked && hasSSVOnLineD;
         }
         
         //******************************************************************
@@ -1377,6 +1379,7 @@ namespace Talrelor.DALLENOR
                 if (ssvADPositions <= 1)
                 {
                     isSSVDefined = false;
+                    ssvPosition.Enabled = false;
                     ssvPosition.Hide();
                     ssvPositionLabel.Hide();
                 }
@@ -1403,9 +1406,10 @@ namespace Talrelor.DALLENOR
             else
                 label.ForeColor = Color.Navy;
 
-            if (isFontBold)
+            // A new font is made only when the style changes, not on every status poll.
+            if (isFontBold && label.Font.Style != FontStyle.Bold)
                 label.Font = new Font(label.Font, FontStyle.Bold);
-            else
+            else if (!isFontBold && label.Font.Style != FontStyle.Regular)
                 label.Font = new Font(label.Font, FontStyle.Regular);
         }
         #endregion Local Methods

@@ -150,7 +150,8 @@ namespace Talrelor.DALLENOR
 
                 DegasserImageTimer = new System.Timers.Timer();
                 // System.Timers.Timer raises Elapsed on a worker thread unless a
-                // SynchronizingObject is set; none is set here.
+                // SynchronizingObject is set: the picture box's thread runs each tick.
+                DegasserImageTimer.SynchronizingObject = pictureBox;
                 DegasserImageTimer.Elapsed += new ElapsedEventHandler(DegasserImageTimer_Elapsed);
 
                 DegasserRunningBmp = ResourceHelper.LoadBitmap("Talrelor.ACQUITY.CommonForms",

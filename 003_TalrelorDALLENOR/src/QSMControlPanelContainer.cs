@@ -86,6 +86,9 @@ namespace Talrelor.DALLENOR
         }
         public void ShowAcquityQSM(string configID)
         {
+            // A panel shown earlier is disposed before the new one replaces it.
+            if (controlPanel != null)
+                controlPanel.Dispose();
             controlPanel = new QSMControlPanel(configID);
             // Without console arguments from SetConsoleArgs, the panel is shown unconnected.
             if (theConsoleArgs.Length > 0)
