@@ -158,6 +158,46 @@ namespace Talrelor.DALLENOR.Tests
             }
         }
 
+        /// <summary>
+        /// A page interface whose service counts the calls that go through it.
+        /// </summary>
+        private class CountingInterface : QSMInterface
+        {
+            public CountingInterface() : base("127.0.0.1")
+            {
+            }
+
+            public int Calls { get { return ((CountingService)GenericInstrumentControl).Calls; } set { ((CountingService)GenericInstrumentControl).Calls = value; } }
+
+            protected override object CreateInstrumentControl()
+            {
+                return new CountingService();
+            }
+
+            private class CountingService : QSMService
+            {
+                public int Calls;
+
+                protected override InstrCom BaseInstrCom
+                {
+                    get { Calls++; return base.BaseInstrCom; }
+                }
+            }
+        }
+
+        [Fact]
+        public void MenuCommandsOfTwoInterfacesGoThroughTheirOwnServices()
+        {
+            CountingInterface first = new CountingInterface();
+            CountingInterface second = new CountingInterface();
+            first.Calls = second.Calls = 0;
+
+            first.MainMenuItem.PerformClick();
+            first.MainMenuItem.MenuItems.Cast<BaseMenuItem>().First(i => i.Text == "Stop flow").PerformClick();
+
+            Assert.Equal(new[] { 1, 0 }, new[] { first.Calls, second.Calls });
+        }
+
         [Fact]
         public void SealWashPrimeAsksBeforeStartingAndStopsWithoutAsking()
         {

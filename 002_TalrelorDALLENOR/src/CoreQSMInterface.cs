@@ -62,8 +62,9 @@ namespace Talrelor.DALLENOR
         BaseMenuItem mi_PrimeSealWash;
         BaseMenuItem mi_StopFlow;
         /// <summary>
-        /// Static as well: every instance reassigns it in the constructor, so handlers on all pages
-        /// use the service of the most recently built interface.
+        /// Static as well: every instance reassigns it in the constructor, so the page controls use
+        /// the service of the most recently built interface. This interface's own menu items use
+        /// its own service (GenericInstrumentControl).
         /// </summary>
         public static CoreQSMService InstrumentControl;
 
@@ -210,7 +211,7 @@ namespace Talrelor.DALLENOR
 
         private void mi_StopFlow_Select(object sender, EventArgs e)
         {
-            InstrumentControl.StopPump(UpdatingPageControl.SystemName);
+            ((CoreQSMService)GenericInstrumentControl).StopPump(UpdatingPageControl.SystemName);
         }
 
         /// <summary>
@@ -224,12 +225,12 @@ namespace Talrelor.DALLENOR
             {
                 if (ControllerMessageBox.Show(Resources.GetString(Resources.ResourceKey.MsgBox_StartPrimeSeal), ControllerMessageBoxButtons.YesCancel) == DialogResult.Yes)
                 {
-                    InstrumentControl.PrimeSealWash(UpdatingPageControl.SystemName);
+                    ((CoreQSMService)GenericInstrumentControl).PrimeSealWash(UpdatingPageControl.SystemName);
                 }
             }
             else
             {
-                InstrumentControl.PrimeSealWash(UpdatingPageControl.SystemName);
+                ((CoreQSMService)GenericInstrumentControl).PrimeSealWash(UpdatingPageControl.SystemName);
             }
         }
 
@@ -258,7 +259,7 @@ namespace Talrelor.DALLENOR
 
         private void mi_ResetInstrument_Click(object sender, EventArgs e)
         {
-            InstrumentControl.ResetInstrument(UpdatingPageControl.SystemName);
+            ((CoreQSMService)GenericInstrumentControl).ResetInstrument(UpdatingPageControl.SystemName);
         }
     }
 
