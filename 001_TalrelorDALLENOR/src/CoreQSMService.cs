@@ -11,12 +11,12 @@ namespace Talrelor.DALLENOR
     /// </summary>
     public abstract class CoreQSMService : InstrWebControl
     {
+        [WebMethod]
+        public abstract string GetControlStatusXml(string systemname);
         /// <summary>
         /// OneWay means the client gets no reply and never sees an exception thrown by the
         /// instrument call, so failures on these commands are silent to the caller.
         /// </summary>
-        [WebMethod]
-        public abstract string GetControlStatusXml(string systemname);
         [WebMethod]
         [System.Web.Services.Protocols.SoapDocumentMethod(OneWay = true)]
         public void ResetInstrument(string systemname)
