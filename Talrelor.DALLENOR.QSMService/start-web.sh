@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the QSM web service: fastcgi-mono-server4 serves this folder (QSMService.asmx,
 # web.config, bin/), and nginx on 127.0.0.1 passes the requests to it.
-# Usage: 001_TalrelorDALLENOR/start-web.sh [http port (8080)] [fastcgi port (9000)]
+# Usage: Talrelor.DALLENOR.QSMService/start-web.sh [http port (8080)] [fastcgi port (9000)]
 set -eu
 site=$(cd "$(dirname "$0")" && pwd)
 http=${1:-8080}
