@@ -251,7 +251,7 @@ namespace Talrelor.DALLENOR
                 this.initializeSelectValveControls();
 			 
                 //get the default state from the instrument for these controls
-                string strXML = CoreQSMInterface.InstrumentControl.GetPageControlDefaultsXml((String)Talrelor.DALLENOR.CompactUtilities.UpdatingPageControl.SystemName, base.Identity.LCCMainControlName);
+                string strXML = CoreQSMInterface.InstrumentControl.GetPageControlDefaultsXml(Talrelor.DALLENOR.CompactUtilities.UpdatingPageControl.SystemName, base.Identity.LCCMainControlName);
                 
                 //update the display controls with the XML that we just gt from the instrument
                 if (this.InvokeRequired)
@@ -260,7 +260,7 @@ namespace Talrelor.DALLENOR
                     UpdateUserControlsDelegate uucd = new UpdateUserControlsDelegate(base.UpdateUserControls);
                     // The string is wrapped in an object array so that Invoke passes it as the
                     // single argument of UpdateUserControls.
-                    Object[] args = { (Object)strXML };
+                    Object[] args = { strXML };
                     // Invoke blocks until the UI thread has applied the defaults, so true is
                     // returned only after the display is updated.
                     Invoke(uucd, args);
@@ -290,14 +290,14 @@ namespace Talrelor.DALLENOR
         public override void instrumentSpecificUpdate(ref XmlNode xn)
         {
             //Get the current status of this page from the instrument
-            string x = CoreQSMInterface.InstrumentControl.GetControlStatusXml((String)UpdatingPageControl.SystemName);
+            string x = CoreQSMInterface.InstrumentControl.GetControlStatusXml(UpdatingPageControl.SystemName);
             // A null status leaves xn as the caller passed it. LoadXml throws on malformed text,
             // and that is not caught here.
             if (x != null)
             {
                 XmlDocument tempXML = new XmlDocument();
                 tempXML.LoadXml(x);                
-                xn = (XmlNode)tempXML;
+                xn = tempXML;
             }
         }
 
@@ -344,7 +344,7 @@ namespace Talrelor.DALLENOR
             // command after it.
             if (acknowledge == false)
             {
-                CoreQSMInterface.InstrumentControl.SetFlowParameters((String)UpdatingPageControl.SystemName, System.Convert.ToSingle(this.cwl_FlowStatus.Text), System.Convert.ToSingle(this.cwl_CompA.Text), System.Convert.ToSingle(this.cwl_CompB.Text), System.Convert.ToSingle(this.cwl_CompC.Text), System.Convert.ToSingle(this.cwl_CompD.Text));
+                CoreQSMInterface.InstrumentControl.SetFlowParameters(UpdatingPageControl.SystemName, System.Convert.ToSingle(this.cwl_FlowStatus.Text), System.Convert.ToSingle(this.cwl_CompA.Text), System.Convert.ToSingle(this.cwl_CompB.Text), System.Convert.ToSingle(this.cwl_CompC.Text), System.Convert.ToSingle(this.cwl_CompD.Text));
 
                 //if the user has specified that they want a solvent selection valve as part of their system
                 //send a command for each of them to tell the instrument to switch channels
@@ -355,7 +355,7 @@ namespace Talrelor.DALLENOR
 					if (csl_A.Selection <= CoreQSMInterface.valveCountA)
 					{
 						//send a command to the instrument to switch the valve
-						CoreQSMInterface.InstrumentControl.SetSolventSelectionValvePosition((String)UpdatingPageControl.SystemName, 0, csl_A.Selection + 1);
+						CoreQSMInterface.InstrumentControl.SetSolventSelectionValvePosition(UpdatingPageControl.SystemName, 0, csl_A.Selection + 1);
 					}
 				}
                 // This uses the same pattern as channel A, with B on valve index 1, C on 2 and D
@@ -365,7 +365,7 @@ namespace Talrelor.DALLENOR
 					if (csl_B.Selection <= CoreQSMInterface.valveCountB)
 					{
 						//send a command to the instrument to switch the valve
-						CoreQSMInterface.InstrumentControl.SetSolventSelectionValvePosition((String)UpdatingPageControl.SystemName, 1, csl_B.Selection + 1);
+						CoreQSMInterface.InstrumentControl.SetSolventSelectionValvePosition(UpdatingPageControl.SystemName, 1, csl_B.Selection + 1);
 					}
                 }
                 if (CoreQSMInterface.valveCountC != 0)
@@ -373,7 +373,7 @@ namespace Talrelor.DALLENOR
 					if (csl_C.Selection <= CoreQSMInterface.valveCountC)
 					{
 	                    //send a command to the instrument to switch the valve
-		                CoreQSMInterface.InstrumentControl.SetSolventSelectionValvePosition((String)UpdatingPageControl.SystemName, 2, csl_C.Selection + 1);
+		                CoreQSMInterface.InstrumentControl.SetSolventSelectionValvePosition(UpdatingPageControl.SystemName, 2, csl_C.Selection + 1);
 					}
                 }
                 if (CoreQSMInterface.valveCountD != 0)
@@ -381,7 +381,7 @@ namespace Talrelor.DALLENOR
 					if (csl_D.Selection <= CoreQSMInterface.valveCountD)
 					{
 	                    //send a command to the instrument to switch the valve
-		                CoreQSMInterface.InstrumentControl.SetSolventSelectionValvePosition((String)UpdatingPageControl.SystemName, 3, csl_D.Selection + 1);
+		                CoreQSMInterface.InstrumentControl.SetSolventSelectionValvePosition(UpdatingPageControl.SystemName, 3, csl_D.Selection + 1);
 					}
                 }
             }
