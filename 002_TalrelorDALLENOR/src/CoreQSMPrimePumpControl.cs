@@ -683,7 +683,6 @@ namespace Talrelor.DALLENOR
             tempD[3] = this.ccb_D4.Checked;
             tempD[4] = this.ccb_D5.Checked;
             tempD[5] = this.ccb_D6.Checked;
-            float Time = float.Parse(this.cwl_Time.Text);
 
             // The time is parsed with the current culture. The field allows 0.1 to 60 at one
             // decimal place. Empty or non-numeric text throws before anything is sent.
