@@ -653,40 +653,40 @@ namespace Talrelor.DALLENOR
         {
             // Index 0 to 5 maps to positions 1 to 6. On a line without a valve, index 0 stands for
             // the whole line and the rest are false. For example, with no valve on A and box "A"
-            // checked, tempA is {true, false, false, false, false, false}.
-            bool[] tempA = new bool[6];
-            bool[] tempB = new bool[6];
-            bool[] tempC = new bool[6];
-            bool[] tempD = new bool[6];
+            // checked, solventA is {true, false, false, false, false, false}.
+            bool[] solventA = new bool[6];
+            bool[] solventB = new bool[6];
+            bool[] solventC = new bool[6];
+            bool[] solventD = new bool[6];
 
-            tempA[0] = this.ccb_A1.Checked;
-            tempA[1] = this.ccb_A2.Checked;
-            tempA[2] = this.ccb_A3.Checked;
-            tempA[3] = this.ccb_A4.Checked;
-            tempA[4] = this.ccb_A5.Checked;
-            tempA[5] = this.ccb_A6.Checked;
-            tempB[0] = this.ccb_B1.Checked;
-            tempB[1] = this.ccb_B2.Checked;
-            tempB[2] = this.ccb_B3.Checked;
-            tempB[3] = this.ccb_B4.Checked;
-            tempB[4] = this.ccb_B5.Checked;
-            tempB[5] = this.ccb_B6.Checked;
-            tempC[0] = this.ccb_C1.Checked;
-            tempC[1] = this.ccb_C2.Checked;
-            tempC[2] = this.ccb_C3.Checked;
-            tempC[3] = this.ccb_C4.Checked;
-            tempC[4] = this.ccb_C5.Checked;
-            tempC[5] = this.ccb_C6.Checked;
-            tempD[0] = this.ccb_D1.Checked;
-            tempD[1] = this.ccb_D2.Checked;
-            tempD[2] = this.ccb_D3.Checked;
-            tempD[3] = this.ccb_D4.Checked;
-            tempD[4] = this.ccb_D5.Checked;
-            tempD[5] = this.ccb_D6.Checked;
+            solventA[0] = this.ccb_A1.Checked;
+            solventA[1] = this.ccb_A2.Checked;
+            solventA[2] = this.ccb_A3.Checked;
+            solventA[3] = this.ccb_A4.Checked;
+            solventA[4] = this.ccb_A5.Checked;
+            solventA[5] = this.ccb_A6.Checked;
+            solventB[0] = this.ccb_B1.Checked;
+            solventB[1] = this.ccb_B2.Checked;
+            solventB[2] = this.ccb_B3.Checked;
+            solventB[3] = this.ccb_B4.Checked;
+            solventB[4] = this.ccb_B5.Checked;
+            solventB[5] = this.ccb_B6.Checked;
+            solventC[0] = this.ccb_C1.Checked;
+            solventC[1] = this.ccb_C2.Checked;
+            solventC[2] = this.ccb_C3.Checked;
+            solventC[3] = this.ccb_C4.Checked;
+            solventC[4] = this.ccb_C5.Checked;
+            solventC[5] = this.ccb_C6.Checked;
+            solventD[0] = this.ccb_D1.Checked;
+            solventD[1] = this.ccb_D2.Checked;
+            solventD[2] = this.ccb_D3.Checked;
+            solventD[3] = this.ccb_D4.Checked;
+            solventD[4] = this.ccb_D5.Checked;
+            solventD[5] = this.ccb_D6.Checked;
 
             // The time is parsed with the current culture. The field allows 0.1 to 60 at one
             // decimal place. Empty or non-numeric text throws before anything is sent.
-            CoreQSMInterface.InstrumentControl.PrimePump(UpdatingPageControl.SystemName, float.Parse(this.cwl_Time.Text), tempA, tempB, tempC, tempD);
+            CoreQSMInterface.InstrumentControl.PrimePump(UpdatingPageControl.SystemName, float.Parse(this.cwl_Time.Text), solventA, solventB, solventC, solventD);
 
             // This is reached only when PrimePump returns without throwing.
             base.ApplyChanges();
