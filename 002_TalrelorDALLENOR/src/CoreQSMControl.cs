@@ -290,14 +290,14 @@ namespace Talrelor.DALLENOR
         public override void instrumentSpecificUpdate(ref XmlNode xn)
         {
             //Get the current status of this page from the instrument
-            string x = CoreQSMInterface.InstrumentControl.GetControlStatusXml(UpdatingPageControl.SystemName);
+            string statusXml = CoreQSMInterface.InstrumentControl.GetControlStatusXml(UpdatingPageControl.SystemName);
             // A null status leaves xn as the caller passed it. LoadXml throws on malformed text,
             // and that is not caught here.
-            if (x != null)
+            if (statusXml != null)
             {
-                XmlDocument tempXML = new XmlDocument();
-                tempXML.LoadXml(x);                
-                xn = tempXML;
+                XmlDocument statusDoc = new XmlDocument();
+                statusDoc.LoadXml(statusXml);                
+                xn = statusDoc;
             }
         }
 
