@@ -186,8 +186,8 @@ namespace Talrelor.DALLENOR
         /// </summary>
         private void MainMenuItem_Click(object sender, EventArgs e)
         {
-            CoreQSMControl ActiveControl = (CoreQSMControl)this.PageControlInstance;
-            if (ActiveControl.IsSealWashActive == true) // Check status of seal wash
+            CoreQSMControl pageControl = (CoreQSMControl)this.PageControlInstance;
+            if (pageControl.IsSealWashActive == true) // Check status of seal wash
             {
                 this.mi_PrimeSealWash.Text = Resources.GetString(Resources.ResourceKey.MenuItem_PrimeSealWashStop);
             }
@@ -195,7 +195,7 @@ namespace Talrelor.DALLENOR
             {
                 this.mi_PrimeSealWash.Text = Resources.GetString(Resources.ResourceKey.MenuItem_PrimeSealWash);
             }
-            if (ActiveControl.IsPriming)
+            if (pageControl.IsPriming)
             {
                 this.mi_PrimePump.Text = Resources.GetString(Resources.ResourceKey.MenuItem_Priming);
                 // Blocks a second prime while one is running; cleared again below once priming
