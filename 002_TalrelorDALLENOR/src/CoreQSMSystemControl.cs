@@ -666,9 +666,9 @@ namespace Talrelor.DALLENOR {
         private void lbl_CompB_ValueChanged(object sender, ControllerWritableLabel.ValueEventArgs e) {
             // If A + B is short of 100, C takes the remainder and D is cleared; otherwise A is cut
             // to 100 - B. E.g. A 70, B 50 gives A 50, C 0, D 0.
-            double sum1 = double.Parse(cwl_CompA.Value) + double.Parse(cwl_CompB.Value);
-            if (sum1 < 100.0) {
-                cwl_CompC.ForceText((100.0 - sum1).ToString("0.0"));
+            double currentTotal = double.Parse(cwl_CompA.Value) + double.Parse(cwl_CompB.Value);
+            if (currentTotal < 100.0) {
+                cwl_CompC.ForceText((100.0 - currentTotal).ToString("0.0"));
                 cwl_CompD.ForceText("0.0");
             }
             else {
@@ -684,16 +684,16 @@ namespace Talrelor.DALLENOR {
             double C = double.Parse(cwl_CompC.Value);
             double D = double.Parse(cwl_CompD.Value);
 
-            // sum2 is the room left for C once A, B and D are kept. Under 100 in total, D takes
+            // roomForC is the room left for C once A, B and D are kept. Under 100 in total, D takes
             // the remainder. Otherwise B gives up the excess, and if B is too small it drops to 0
             // and A becomes 100 - C. E.g. A 90, B 10, C 30, D 0 gives B 0 and A 70.
-            double sum2 = 100.0 - A - B - D;
+            double roomForC = 100.0 - A - B - D;
             if (A + B + C < 100.0) {
                 cwl_CompD.ForceText((100.0 - A - B - C).ToString("0.0"));
             }
             else {
-                if (B >= (C - sum2)) {
-                    cwl_CompB.ForceText((B - C + sum2).ToString("0.0"));
+                if (B >= (C - roomForC)) {
+                    cwl_CompB.ForceText((B - C + roomForC).ToString("0.0"));
                 }
                 else {
                     cwl_CompB.ForceText("0.0");

@@ -546,12 +546,12 @@ namespace Talrelor.DALLENOR
 
         private void cwl_CompB_ValueChanged(object sender, ControllerWritableLabel.ValueEventArgs e)
         {
-            Double temp = double.Parse(cwl_CompA.Value) + double.Parse(cwl_CompB.Value);
+            Double currentTotal = double.Parse(cwl_CompA.Value) + double.Parse(cwl_CompB.Value);
             // If A and B leave room, C takes the rest. Otherwise A gives way so that A + B = 100.
             // For example, A = 60 and B = 50 sets A to 50.0.
-            if (temp < 100)
+            if (currentTotal < 100)
             {
-                cwl_CompC.ForceText((100 - temp).ToString("0.0"));
+                cwl_CompC.ForceText((100 - currentTotal).ToString("0.0"));
                 cwl_CompD.ForceText("0.0");
             }
             else
