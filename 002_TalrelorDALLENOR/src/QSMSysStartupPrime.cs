@@ -101,42 +101,42 @@ namespace Talrelor.DALLENOR
                     {
                         if (node.Name == this.InstrumentType)
                         {
-                            XmlNode xnl = node["Startup"];
+                            XmlNode startupNode = node["Startup"];
 
                             // Each Checked assignment raises CheckStateChanged, which writes
                             // Checked && Visible back into the same node while loading.
-                            this.ccb_A1.Checked = bool.Parse(xnl["PrimeA1"].InnerText);
-                            this.ccb_A2.Checked = bool.Parse(xnl["PrimeA2"].InnerText);
-                            this.ccb_A3.Checked = bool.Parse(xnl["PrimeA3"].InnerText);
-                            this.ccb_A4.Checked = bool.Parse(xnl["PrimeA4"].InnerText);
-                            this.ccb_A5.Checked = bool.Parse(xnl["PrimeA5"].InnerText);
-                            this.ccb_A6.Checked = bool.Parse(xnl["PrimeA6"].InnerText);
+                            this.ccb_A1.Checked = bool.Parse(startupNode["PrimeA1"].InnerText);
+                            this.ccb_A2.Checked = bool.Parse(startupNode["PrimeA2"].InnerText);
+                            this.ccb_A3.Checked = bool.Parse(startupNode["PrimeA3"].InnerText);
+                            this.ccb_A4.Checked = bool.Parse(startupNode["PrimeA4"].InnerText);
+                            this.ccb_A5.Checked = bool.Parse(startupNode["PrimeA5"].InnerText);
+                            this.ccb_A6.Checked = bool.Parse(startupNode["PrimeA6"].InnerText);
 
-                            this.ccb_B1.Checked = bool.Parse(xnl["PrimeB1"].InnerText);
-                            this.ccb_B2.Checked = bool.Parse(xnl["PrimeB2"].InnerText);
-                            this.ccb_B3.Checked = bool.Parse(xnl["PrimeB3"].InnerText);
-                            this.ccb_B4.Checked = bool.Parse(xnl["PrimeB4"].InnerText);
-                            this.ccb_B5.Checked = bool.Parse(xnl["PrimeB5"].InnerText);
-                            this.ccb_B6.Checked = bool.Parse(xnl["PrimeB6"].InnerText);
+                            this.ccb_B1.Checked = bool.Parse(startupNode["PrimeB1"].InnerText);
+                            this.ccb_B2.Checked = bool.Parse(startupNode["PrimeB2"].InnerText);
+                            this.ccb_B3.Checked = bool.Parse(startupNode["PrimeB3"].InnerText);
+                            this.ccb_B4.Checked = bool.Parse(startupNode["PrimeB4"].InnerText);
+                            this.ccb_B5.Checked = bool.Parse(startupNode["PrimeB5"].InnerText);
+                            this.ccb_B6.Checked = bool.Parse(startupNode["PrimeB6"].InnerText);
 
-                            this.ccb_C1.Checked = bool.Parse(xnl["PrimeC1"].InnerText);
-                            this.ccb_C2.Checked = bool.Parse(xnl["PrimeC2"].InnerText);
-                            this.ccb_C3.Checked = bool.Parse(xnl["PrimeC3"].InnerText);
-                            this.ccb_C4.Checked = bool.Parse(xnl["PrimeC4"].InnerText);
-                            this.ccb_C5.Checked = bool.Parse(xnl["PrimeC5"].InnerText);
-                            this.ccb_C6.Checked = bool.Parse(xnl["PrimeC6"].InnerText);
+                            this.ccb_C1.Checked = bool.Parse(startupNode["PrimeC1"].InnerText);
+                            this.ccb_C2.Checked = bool.Parse(startupNode["PrimeC2"].InnerText);
+                            this.ccb_C3.Checked = bool.Parse(startupNode["PrimeC3"].InnerText);
+                            this.ccb_C4.Checked = bool.Parse(startupNode["PrimeC4"].InnerText);
+                            this.ccb_C5.Checked = bool.Parse(startupNode["PrimeC5"].InnerText);
+                            this.ccb_C6.Checked = bool.Parse(startupNode["PrimeC6"].InnerText);
 
-                            this.ccb_D1.Checked = bool.Parse(xnl["PrimeD1"].InnerText);
-                            this.ccb_D2.Checked = bool.Parse(xnl["PrimeD2"].InnerText);
-                            this.ccb_D3.Checked = bool.Parse(xnl["PrimeD3"].InnerText);
-                            this.ccb_D4.Checked = bool.Parse(xnl["PrimeD4"].InnerText);
-                            this.ccb_D5.Checked = bool.Parse(xnl["PrimeD5"].InnerText);
-                            this.ccb_D6.Checked = bool.Parse(xnl["PrimeD6"].InnerText);
+                            this.ccb_D1.Checked = bool.Parse(startupNode["PrimeD1"].InnerText);
+                            this.ccb_D2.Checked = bool.Parse(startupNode["PrimeD2"].InnerText);
+                            this.ccb_D3.Checked = bool.Parse(startupNode["PrimeD3"].InnerText);
+                            this.ccb_D4.Checked = bool.Parse(startupNode["PrimeD4"].InnerText);
+                            this.ccb_D5.Checked = bool.Parse(startupNode["PrimeD5"].InnerText);
+                            this.ccb_D6.Checked = bool.Parse(startupNode["PrimeD6"].InnerText);
 
-                            this.ccb_SealWash.Checked = bool.Parse(xnl["PrimeSealWash"].InnerText);
+                            this.ccb_SealWash.Checked = bool.Parse(startupNode["PrimeSealWash"].InnerText);
                             // The text goes straight to the writable label, whose designer range
                             // is 0.1 to 60 with one decimal place.
-                            this.cwl_Time.Value = xnl["PrimeTime"].InnerText;
+                            this.cwl_Time.Value = startupNode["PrimeTime"].InnerText;
                         }
                     }
                 }
