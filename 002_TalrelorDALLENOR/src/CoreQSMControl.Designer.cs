@@ -21,7 +21,7 @@ namespace Talrelor.DALLENOR
         private ControlPanel cp_EntryPanel;
         private ControllerLabel cl_PercentSymD;
         private ControllerWritableLabel cwl_CompD;
-        private ControllerReadbackLabel object_920e6f92_519a_4873_b9f2_20cf448e4db5;
+        private ControllerReadbackLabel rbl_CompDInfo;
         private ControllerReadbackLabel controllerReadbackLabel1;
         private ControllerLabel cl_PercentSymC;
         private ControllerWritableLabel cwl_CompC;
@@ -74,7 +74,7 @@ namespace Talrelor.DALLENOR
             this.cl_PumpA = new ControllerLabel(this.components);
             this.cl_PercentSymD = new Talrelor.DALLENOR.CompactUtilities.ControllerLabel(this.components);
             this.cwl_CompD = new Talrelor.DALLENOR.CompactUtilities.ControllerWritableLabel();
-            this.object_920e6f92_519a_4873_b9f2_20cf448e4db5 = new Talrelor.DALLENOR.CompactUtilities.ControllerReadbackLabel(this.components);
+            this.rbl_CompDInfo = new Talrelor.DALLENOR.CompactUtilities.ControllerReadbackLabel(this.components);
             this.controllerReadbackLabel1 = new Talrelor.DALLENOR.CompactUtilities.ControllerReadbackLabel(this.components);
             this.cl_PercentSymC = new Talrelor.DALLENOR.CompactUtilities.ControllerLabel(this.components);
             this.cwl_CompC = new Talrelor.DALLENOR.CompactUtilities.ControllerWritableLabel();
@@ -339,7 +339,7 @@ namespace Talrelor.DALLENOR
             // 
             this.cwl_CompD.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(223)))), ((int)(((byte)(238)))));
             this.cwl_CompD.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Transparent;
-            this.cwl_CompD.Controls.Add(this.object_920e6f92_519a_4873_b9f2_20cf448e4db5);
+            this.cwl_CompD.Controls.Add(this.rbl_CompDInfo);
             this.cwl_CompD.Controls.Add(this.controllerReadbackLabel1);
             this.cwl_CompD.ControlTabIndex = new System.Drawing.Point(2, 3);
             resources.ApplyResources(this.cwl_CompD, "cwl_CompD");
@@ -355,15 +355,15 @@ namespace Talrelor.DALLENOR
             this.cwl_CompD.ZeroIsOff = false;
             this.cwl_CompD.ValueChanged += new Talrelor.DALLENOR.CompactUtilities.ControllerWritableLabel.ValueChangedEventHandler(this.cwl_CompD_ValueChanged);
             // 
-            // object_920e6f92_519a_4873_b9f2_20cf448e4db5
+            // rbl_CompDInfo
             // 
-            this.object_920e6f92_519a_4873_b9f2_20cf448e4db5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(223)))), ((int)(((byte)(238)))));
-            this.object_920e6f92_519a_4873_b9f2_20cf448e4db5.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Transparent;
-            resources.ApplyResources(this.object_920e6f92_519a_4873_b9f2_20cf448e4db5, "object_920e6f92_519a_4873_b9f2_20cf448e4db5");
-            this.object_920e6f92_519a_4873_b9f2_20cf448e4db5.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.Regular;
-            this.object_920e6f92_519a_4873_b9f2_20cf448e4db5.ForeColor = System.Drawing.Color.SlateGray;
-            this.object_920e6f92_519a_4873_b9f2_20cf448e4db5.Name = "object_920e6f92_519a_4873_b9f2_20cf448e4db5";
-            this.object_920e6f92_519a_4873_b9f2_20cf448e4db5.UpdateText = true;
+            this.rbl_CompDInfo.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(223)))), ((int)(((byte)(238)))));
+            this.rbl_CompDInfo.BackStyle = Talrelor.DALLENOR.CompactUtilities.BackgroundStyleType.Transparent;
+            resources.ApplyResources(this.rbl_CompDInfo, "rbl_CompDInfo");
+            this.rbl_CompDInfo.FontStyle = Talrelor.DALLENOR.CompactUtilities.FontStyleType.Regular;
+            this.rbl_CompDInfo.ForeColor = System.Drawing.Color.SlateGray;
+            this.rbl_CompDInfo.Name = "rbl_CompDInfo";
+            this.rbl_CompDInfo.UpdateText = true;
             // 
             // controllerReadbackLabel1
             // 

@@ -187,10 +187,10 @@ namespace Talrelor.DALLENOR
             // 
             this.rbl_CompDInfo.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
             this.rbl_CompDInfo.BackStyle = BackgroundStyleType.Transparent;
-            resources.ApplyResources(this.rbl_CompDInfo, "object_920e6f92_519a_4873_b9f2_20cf448e4db5");
+            resources.ApplyResources(this.rbl_CompDInfo, "rbl_CompDInfo");
             this.rbl_CompDInfo.FontStyle = FontStyleType.Normal;
             this.rbl_CompDInfo.ForeColor = System.Drawing.Color.SlateGray;
-            this.rbl_CompDInfo.Name = "object_920e6f92_519a_4873_b9f2_20cf448e4db5";
+            this.rbl_CompDInfo.Name = "rbl_CompDInfo";
             this.rbl_CompDInfo.UpdateText = true;
             // 
             // controllerReadbackLabel1
