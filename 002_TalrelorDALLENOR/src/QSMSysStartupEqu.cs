@@ -177,10 +177,10 @@ namespace Talrelor.DALLENOR
             // 
             this.rbl_CompDValue.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
             this.rbl_CompDValue.BackStyle = BackgroundStyleType.Transparent;
-            resources.ApplyResources(this.rbl_CompDValue, "object_408837aa_90c9_4057_9f99_99fcb9f2a37e");
+            resources.ApplyResources(this.rbl_CompDValue, "rbl_CompDValue");
             this.rbl_CompDValue.FontStyle = FontStyleType.Value;
             this.rbl_CompDValue.ForeColor = System.Drawing.Color.Blue;
-            this.rbl_CompDValue.Name = "object_408837aa_90c9_4057_9f99_99fcb9f2a37e";
+            this.rbl_CompDValue.Name = "rbl_CompDValue";
             this.rbl_CompDValue.UpdateText = true;
             // 
             // rbl_CompDInfo
@@ -235,10 +235,10 @@ namespace Talrelor.DALLENOR
             // 
             this.rbl_CompCValue.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
             this.rbl_CompCValue.BackStyle = BackgroundStyleType.Transparent;
-            resources.ApplyResources(this.rbl_CompCValue, "object_7ae7d5db_3571_4a7a_9975_4aaf42f7a6ab");
+            resources.ApplyResources(this.rbl_CompCValue, "rbl_CompCValue");
             this.rbl_CompCValue.FontStyle = FontStyleType.Value;
             this.rbl_CompCValue.ForeColor = System.Drawing.Color.Blue;
-            this.rbl_CompCValue.Name = "object_7ae7d5db_3571_4a7a_9975_4aaf42f7a6ab";
+            this.rbl_CompCValue.Name = "rbl_CompCValue";
             this.rbl_CompCValue.UpdateText = true;
             // 
             // controllerReadbackLabel2
@@ -290,10 +290,10 @@ namespace Talrelor.DALLENOR
             // 
             this.rbl_FlowValue.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
             this.rbl_FlowValue.BackStyle = BackgroundStyleType.Transparent;
-            resources.ApplyResources(this.rbl_FlowValue, "object_e5a806ec_ade2_43cd_8118_5255fb5e3ded");
+            resources.ApplyResources(this.rbl_FlowValue, "rbl_FlowValue");
             this.rbl_FlowValue.FontStyle = FontStyleType.Value;
             this.rbl_FlowValue.ForeColor = System.Drawing.Color.Blue;
-            this.rbl_FlowValue.Name = "object_e5a806ec_ade2_43cd_8118_5255fb5e3ded";
+            this.rbl_FlowValue.Name = "rbl_FlowValue";
             this.rbl_FlowValue.UpdateText = true;
             // 
             // cwl_CompB
@@ -319,10 +319,10 @@ namespace Talrelor.DALLENOR
             // 
             this.rbl_CompBValue.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
             this.rbl_CompBValue.BackStyle = BackgroundStyleType.Transparent;
-            resources.ApplyResources(this.rbl_CompBValue, "object_b609aa57_95c2_4394_812c_3c073d52a3b5");
+            resources.ApplyResources(this.rbl_CompBValue, "rbl_CompBValue");
             this.rbl_CompBValue.FontStyle = FontStyleType.Value;
             this.rbl_CompBValue.ForeColor = System.Drawing.Color.Blue;
-            this.rbl_CompBValue.Name = "object_b609aa57_95c2_4394_812c_3c073d52a3b5";
+            this.rbl_CompBValue.Name = "rbl_CompBValue";
             this.rbl_CompBValue.UpdateText = true;
             // 
             // cwl_CompA
@@ -348,10 +348,10 @@ namespace Talrelor.DALLENOR
             // 
             this.rbl_CompAValue.BackColor = System.Drawing.Color.FromArgb(213, 223, 238);
             this.rbl_CompAValue.BackStyle = BackgroundStyleType.Transparent;
-            resources.ApplyResources(this.rbl_CompAValue, "object_f129f00f_0ea9_4d42_976d_dbcc2dc55899");
+            resources.ApplyResources(this.rbl_CompAValue, "rbl_CompAValue");
             this.rbl_CompAValue.FontStyle = FontStyleType.Value;
             this.rbl_CompAValue.ForeColor = System.Drawing.Color.Blue;
-            this.rbl_CompAValue.Name = "object_f129f00f_0ea9_4d42_976d_dbcc2dc55899";
+            this.rbl_CompAValue.Name = "rbl_CompAValue";
             this.rbl_CompAValue.UpdateText = true;
             // 
             // controllerLabel4
