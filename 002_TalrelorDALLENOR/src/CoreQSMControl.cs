@@ -133,7 +133,7 @@ namespace Talrelor.DALLENOR
             double p_percentD = double.Parse(cwl_CompD.Value);
             // This holds 100 minus A, B and D, the share C had room for before this edit. With
             // A=50, B=30, D=0 it is 20.
-            double p_currentDReqd = 100 - p_percentA - p_percentB - p_percentD;
+            double p_roomForC = 100 - p_percentA - p_percentB - p_percentD;
 
             // If A, B and C leave room, D takes it. With A=50, B=20 and C set to 10, D becomes
             // 20.0.
@@ -145,12 +145,12 @@ namespace Talrelor.DALLENOR
             }
 
             //if B >= C - remaining amount
-            if (p_percentB >= p_percentC - p_currentDReqd)
+            if (p_percentB >= p_percentC - p_roomForC)
             {
                 // Only the part of C beyond its old room is taken from B. With A=50, B=30, D=0 and
                 // C raised to 40, the room is 20, so B becomes 30-40+20 = 10.0 and the total is
                 // 50+10+40 = 100.
-                cwl_CompB.ForceText((p_percentB - p_percentC + p_currentDReqd).ToString("0.0"));
+                cwl_CompB.ForceText((p_percentB - p_percentC + p_roomForC).ToString("0.0"));
                 return;
             }
 
