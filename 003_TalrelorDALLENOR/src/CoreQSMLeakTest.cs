@@ -29,7 +29,7 @@ namespace Talrelor.DALLENOR
         //
         // remote test wants position for SSV
         // using static for results and so parameters can be recalled
-        static ServerLibEnum.QSM_SOLVENTS paramSolvent = ServerLibEnum.QSM_SOLVENTS.and_Solv_A;
+        static ServerLibEnum.QSM_SOLVENTS paramSolvent = ServerLibEnum.QSM_SOLVENTS.QSM_SOLVENT_A;
         /// <summary>
         /// This is static for the same reason as the solvent above, so a reopened dialog recalls
         /// the last chosen valve position. Being static, it is also shared across all instances.

@@ -6,7 +6,6 @@ namespace Talrelor.DALLENOR.Remote.ServerLibEnum
     public enum QSM_SOLVENTS
     {
         QSM_SOLVENT_A = 0,
-        and_Solv_A = QSM_SOLVENT_A,
         QSM_SOLVENT_B = 1,
         QSM_SOLVENT_C = 2,
         QSM_SOLVENT_D = 3
