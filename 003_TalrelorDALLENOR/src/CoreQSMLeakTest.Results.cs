@@ -304,11 +304,11 @@ namespace Talrelor.DALLENOR
 		/// by taking the accumulator pressure, then subtracting 2000 psi (or the converted equivalent)
 		/// from it.
 		/// </summary>
-		/// <param name="XMLNode">The accumulator pressure value retrieved from the XML</param>
+		/// <param name="accPressure">The accumulator pressure value retrieved from the XML</param>
 		/// <returns>The primary pressure value as a float</returns>
-		private static float getPrimaryPressureValue(string XMLNode)
+		private static float getPrimaryPressureValue(string accPressure)
 		{
-			float fValue = convertToFloat(XMLNode);
+			float fValue = convertToFloat(accPressure);
 			// Subtracts a fixed 2000 psi offset scaled into the current display unit by
 			// Globals.PressureConversionFactor. For example, an accumulator value of 6000 with a
 			// factor of 1 gives 4000; the result is not clamped, so an accumulator value below the

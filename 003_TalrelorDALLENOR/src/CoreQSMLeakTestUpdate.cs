@@ -1062,9 +1062,9 @@ namespace Talrelor.DALLENOR
         /// Derives the primary pressure from the accumulator value, as on the setup page. With a
         /// factor of 1, 14000 gives 12000.
         /// </summary>
-        private static double getPrimaryPressureValue(string XMLNode)
+        private static double getPrimaryPressureValue(string accPressure)
         {
-            double pressure = System.Convert.ToDouble(XMLNode);
+            double pressure = System.Convert.ToDouble(accPressure);
             // used to keep the measurement consistent, always shows the target pressures
             pressure -= (CoreQSMLeakTestUpdate.TARGET_PRESSURE_DIFFERENTIAL * Globals.PressureConversionFactor);
             return pressure;
