@@ -833,8 +833,8 @@ namespace Talrelor.DALLENOR
                 // primary pressure of 12000 and 3000 gives 1000.
                 if (accTestPressureValue >= accTestPressureTextBox.Minimum && accTestPressureValue <= accTestPressureTextBox.Maximum)
                 {
-                    double primPressure = CoreQSMLeakTestUpdate.TARGET_PRESSURE_DIFFERENTIAL * Globals.PressureConversionFactor;
-                    this.accPrimaryPressureLabel.Text = String.Format(Resources.GetString("LeakTest_PrimarryPressure"), (accTestPressureValue - primPressure).ToString(), Globals.PressureUnits);
+                    double pressureDifferential = CoreQSMLeakTestUpdate.TARGET_PRESSURE_DIFFERENTIAL * Globals.PressureConversionFactor;
+                    this.accPrimaryPressureLabel.Text = String.Format(Resources.GetString("LeakTest_PrimarryPressure"), (accTestPressureValue - pressureDifferential).ToString(), Globals.PressureUnits);
                 }
             }
             catch (Exception ex)
