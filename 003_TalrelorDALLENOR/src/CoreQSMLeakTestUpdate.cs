@@ -225,7 +225,7 @@ namespace Talrelor.DALLENOR
 
             // Save the previous help state...
             F1HelpFilter.GetHelpID(ref this.helpFileName, ref this.helpKeyword);
-            F1HelpFilter.SetHelpID((Form)this, AcquityQSMGlobals.HelpFile,
+            F1HelpFilter.SetHelpID(this, AcquityQSMGlobals.HelpFile,
                                   "/Maintaining_the_Quaternary_Solvent_Manager/testing_the_solvent_manager_for_leaks.htm");
 
             //Display the correct pressure label
@@ -811,7 +811,7 @@ namespace Talrelor.DALLENOR
 
             // Save the previous help state...
             F1HelpFilter.GetHelpID(ref helpFileName, ref helpKeyword);
-            F1HelpFilter.SetHelpID((Form)this, AcquityQSMGlobals.HelpFile,
+            F1HelpFilter.SetHelpID(this, AcquityQSMGlobals.HelpFile,
                                          "/troubleshooting_the_quaternary_solvent_manager/troubleshooting_leak_test_failures.htm");
             F1HelpFilter.ShowContextHelp();
 
