@@ -643,8 +643,7 @@ namespace Talrelor.DALLENOR
                     if (!this.alreadyRestarted && this.reportedStateIsError)
                     {
                         this.InstrumentReset();
-                        string msg = Resources.GetString("LeakTest_Reset_Instrument");
-                        MessageBox.Show(msg, Resources.GetString("LeakTest_Reseting_Caption"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        MessageBox.Show(Resources.GetString("LeakTest_Reset_Instrument"), Resources.GetString("LeakTest_Reseting_Caption"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                         this.leakTestOverviewPage.AllowNext = false;
                     }
 
@@ -965,7 +964,6 @@ namespace Talrelor.DALLENOR
         {
             try
             {
-                string tempStr = resultsRoot.OuterXml;
                 // The compare-and-fallback rule here is repeated in XmlToText. Both must stay in
                 // step so the screen and the printed report agree.
                 if (resultsRoot["AccCompressResult"].InnerText != Resources.GetICSEnumeration("tResult", "Result_12"))
