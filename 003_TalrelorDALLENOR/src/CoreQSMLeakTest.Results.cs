@@ -227,13 +227,13 @@ namespace Talrelor.DALLENOR
 				// The solvent code arrives as numeric text and is truncated to an int; a value
 				// outside 0 to 3 adds no solvent line at all.
 				int iSelectedSolvent = (int)convertToFloat(root["ParamSolvent"].InnerText);
-				if (iSelectedSolvent == 0)
+				if (iSelectedSolvent == (int)QSM_SOLVENTS.QSM_SOLVENT_A)
                     str.AppendFormat(Resources.GetString("LeakTest_ReportSolventA"), string.Empty);
-				else if (iSelectedSolvent == 1)
+				else if (iSelectedSolvent == (int)QSM_SOLVENTS.QSM_SOLVENT_B)
                     str.AppendFormat(Resources.GetString("LeakTest_ReportSolventB"), string.Empty);
-				else if (iSelectedSolvent == 2)
+				else if (iSelectedSolvent == (int)QSM_SOLVENTS.QSM_SOLVENT_C)
                     str.AppendFormat(Resources.GetString("LeakTest_ReportSolventC"), string.Empty);
-				else if (iSelectedSolvent == 3)
+				else if (iSelectedSolvent == (int)QSM_SOLVENTS.QSM_SOLVENT_D)
                     str.AppendFormat(Resources.GetString("LeakTest_ReportSolventD"), string.Empty);
 				
 				if (convertToFloat(root["ParamPrime"].InnerText) > 0)
@@ -244,11 +244,11 @@ namespace Talrelor.DALLENOR
 				// Only end point codes 0, 1 and 2 produce a line; any other value is skipped
 				// silently.
 				int endPt = (int)convertToFloat(root["ParamEndPoint"].InnerText);
-				if (endPt == 0)
+				if (endPt == (int)QSM_LEAK_TEST_END_POINTS.QLT_EP_VENT_VALVE)
                     str.Append(Resources.GetString("LeakTest_ReportEndPointVentValve"));
-				else if (endPt == 1)
+				else if (endPt == (int)QSM_LEAK_TEST_END_POINTS.QLT_EP_COL_EXCLUDING_NEEDLE)
                     str.Append(Resources.GetString("LeakTest_ReportEndPointColumn"));
-				else if (endPt == 2)
+				else if (endPt == (int)QSM_LEAK_TEST_END_POINTS.QLT_EP_COL_INCLUDING_NEEDLE)
                     str.Append(Resources.GetString("LeakTest_ReportEndPointColumnIncludeNeedle"));
 
                 str.AppendFormat(Resources.GetString("LeakTest_ReportAdditionalTestAttempts"), convertToFloat(root["AdditionalTestAtempt"].InnerText).ToString());
@@ -313,7 +313,7 @@ namespace Talrelor.DALLENOR
 			// Globals.PressureConversionFactor. For example, an accumulator value of 6000 with a
 			// factor of 1 gives 4000; the result is not clamped, so an accumulator value below the
 			// offset yields a negative primary pressure.
-			fValue = (float)(fValue - (2000 * Globals.PressureConversionFactor));
+			fValue = (float)(fValue - (TARGET_PRESSURE_DIFFERENTIAL * Globals.PressureConversionFactor));
 			return fValue;
 		}
 
