@@ -24,7 +24,7 @@ namespace Talrelor.DALLENOR
         /// These values are kept as text and are static, so they are shared by every instance of
         /// the dialog and survive closing and reopening it within the same process.
         /// </summary>
-        static string paramPriTargetPressure = "6781.32f"; //98 PSI
+        static string paramPriTargetPressure = "6781.32"; //98 PSI
 
         //
         // remote test wants position for SSV
