@@ -28,19 +28,19 @@ namespace Talrelor.DALLENOR
             IRemoteQSM remote = RemoteInterface(configID);
             if (remote != null)
             {
-                bool i = remote.IsInterruptableFunction;
+                bool isInterruptable = remote.IsInterruptableFunction;
                 // HasSystemFlow comes from the system globals, not from this pump, so it is the
                 // same for every configuration.
                 bool sf = Globals.HasSystemFlow;
                 string rolename = remote.RoleName;
-                bool b2 = remote.IsAvailable;
+                bool isAvailable = remote.IsAvailable;
                 // All four remote values are read before any cached field is assigned, so an
                 // exception partway through leaves the previous cached set intact rather than a
                 // mix of old and new values.
-                cachedIsInterruptableFunction = i;
+                cachedIsInterruptableFunction = isInterruptable;
                 cachedHasSystemFlow = sf;
                 cachedRoleName = rolename;
-                cachedIsAvailable = b2;
+                cachedIsAvailable = isAvailable;
             }
         }
         public static bool IsInterruptableFunction(string configID)
