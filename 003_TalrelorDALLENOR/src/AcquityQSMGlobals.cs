@@ -273,8 +273,7 @@ namespace Talrelor.DALLENOR
                     // Seal wash counts as active for any state other than the Off enumeration text
                     // for this instrument type, so an unknown or new state reads as active.
                     string swnone = AcquityResources.GetICSEnumeration(info.InstrumentType, "tSealWashPumpState", "SealWashPumpStateOff_0");
-                    bool b = sealwashstate != swnone;
-                    return b;
+                    return sealwashstate != swnone;
                 }
             }
             catch (Exception ex)
