@@ -115,7 +115,7 @@ namespace Talrelor.DALLENOR
         {
             IRemoteQSM qsm = null;
             if (!string.IsNullOrEmpty(configID))
-                qsm = Globals.GetRemoteInstrument<CachedRemoteQSMAdapter>(configID) as IRemoteQSM;
+                qsm = Globals.GetRemoteInstrument<CachedRemoteQSMAdapter>(configID);
             return qsm;
         }
 

@@ -73,9 +73,8 @@ namespace Talrelor.DALLENOR
                     theConsoleArgs = consoleArgs;
                     try
                     {
-                        // A result that is not an IRemoteQSM becomes null, so it is reported as a
-                        // failed connection.
-                        iRemoteQSM = Globals.GetRemoteInstrument<CachedRemoteQSMAdapter>(consoleArgs, configID) as IRemoteQSM;
+                        // A null result is reported as a failed connection.
+                        iRemoteQSM = Globals.GetRemoteInstrument<CachedRemoteQSMAdapter>(consoleArgs, configID);
                         bRet = iRemoteQSM != null;
                         TraceLog.Write(TraceLevel.Info, "ConnectToServer : " + bRet.ToString(), "nAcquityQSM Control Panel");
                     }
