@@ -12,23 +12,23 @@ namespace Talrelor.DALLENOR
     internal class ControlPanelContext : IDisposable
     {
         private bool isLocked = false;
-        private static Mutex m = null;
+        private static Mutex mutex = null;
         public ControlPanelContext()
         {
             Lock();
         }
         private void Lock()
         {
-            if (m == null)
+            if (mutex == null)
             {
                 MutexCreator secmutex = new MutexCreator();
-                m = secmutex.CreateMutexNoSecurity("QSMControlPanelContext");
+                mutex = secmutex.CreateMutexNoSecurity("QSMControlPanelContext");
             }
             // Blocks until the mutex is free; Dispose releases it only when this wait succeeded. A
             // mutex that its last holder abandoned is owned all the same.
             try
             {
-                isLocked = m.WaitOne();
+                isLocked = mutex.WaitOne();
             }
             catch (AbandonedMutexException)
             {
@@ -49,7 +49,7 @@ namespace Talrelor.DALLENOR
         public void Dispose()
         {
             if (isLocked == true)
-                m.ReleaseMutex();
+                mutex.ReleaseMutex();
         }
     }
 }
