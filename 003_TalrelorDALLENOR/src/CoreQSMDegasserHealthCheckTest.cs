@@ -1371,12 +1371,12 @@ namespace Talrelor.DALLENOR
 
                 XmlNode root = xmlDoc.DocumentElement;
 
-                int ssvADPositions = Convert.ToInt32(root["SolventSelectionValveDPositionCount"].InnerText);
+                int ssvDPositions = Convert.ToInt32(root["SolventSelectionValveDPositionCount"].InnerText);
 
                 // A position count of 0 or 1 means there is no selectable valve, so the picker is
                 // hidden. If reading the configuration fails, the method still reports the valve
                 // as defined.
-                if (ssvADPositions <= 1)
+                if (ssvDPositions <= 1)
                 {
                     isSSVDefined = false;
                     ssvPosition.Enabled = false;
