@@ -1282,15 +1282,15 @@ namespace Talrelor.DALLENOR
             else
             {
                 string DegasserHealthCheckStatePoweringUp = Resources.GetICSEnumeration("tDegasserHealthCheckState", "DegasserHealthCheckStatePoweringUp_0");
-                string DegasserHealthCheckStatePowerNotRecommended = Resources.GetICSEnumeration("tDegasserHealthCheckState", "DegasserHealthCheckStateNotRecommended_1");
+                string DegasserHealthCheckStateNotRecommended = Resources.GetICSEnumeration("tDegasserHealthCheckState", "DegasserHealthCheckStateNotRecommended_1");
                 string DegasserHealthCheckStateRecommended = Resources.GetICSEnumeration("tDegasserHealthCheckState", "DegasserHealthCheckStateRecommended_2");
 
                 // Any status other than the recommended and not-recommended values is shown as
                 // powering up.
                 if (healthCheckStatus == DegasserHealthCheckStateRecommended)
                     SetLabelText(false, false, false, recommendation, DegasserHealthCheckStateRecommended);
-                else if (healthCheckStatus == DegasserHealthCheckStatePowerNotRecommended)
-                    SetLabelText(false, false, false, recommendation, DegasserHealthCheckStatePowerNotRecommended);
+                else if (healthCheckStatus == DegasserHealthCheckStateNotRecommended)
+                    SetLabelText(false, false, false, recommendation, DegasserHealthCheckStateNotRecommended);
                 else
                     SetLabelText(false, false, false, recommendation, DegasserHealthCheckStatePoweringUp);
 
