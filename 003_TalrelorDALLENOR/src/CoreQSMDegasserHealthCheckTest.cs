@@ -1209,7 +1209,7 @@ namespace Talrelor.DALLENOR
                 XmlDocument xmldoc = new XmlDocument();
                 xmldoc.LoadXml(resultsXml);
 
-                XmlNode resultsRoot = (XmlNode)xmldoc.DocumentElement;
+                XmlNode resultsRoot = xmldoc.DocumentElement;
                 DisplayResults(resultsRoot);
 
                 LogWriter logWriter = new LogWriter(Globals.Remote.RemoteSystem.GetContext());
@@ -1424,7 +1424,7 @@ namespace Talrelor.DALLENOR
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.LoadXml(xml);
 
-                XmlNode resultsRoot = (XmlNode)xmlDoc.DocumentElement;
+                XmlNode resultsRoot = xmlDoc.DocumentElement;
                 
                 sb.Append(Resources.GetString("AcquityQSMName"));
                 sb.Append(string.Format("  {0}", Resources.GetString("DegasserTest_ReportDegasserTest")));
