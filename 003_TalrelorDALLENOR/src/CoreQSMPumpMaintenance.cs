@@ -90,7 +90,6 @@ namespace Talrelor.DALLENOR
                 if (directPage == pumpHeadMaintenancePages.washPlungersPage)
                 {
                     QSMPumpMaintenanceWizard.RestartPages();
-                    WizardPage currPage = QSMPumpMaintenanceWizard.SelectedPage;
                     QSMPumpMaintenanceWizard.NextPage(this.washPlungersPage, false);
                 }
             }
