@@ -37,22 +37,22 @@ namespace Talrelor.DALLENOR
         {
             get
             {
-                // Casting through object with 'as' yields null instead of throwing when the server
+                // Casting with 'as' yields null instead of throwing when the server
                 // does not implement the interface; callers must check for null.
-                return ((object)serverClass as IInstrument);
+                return (serverClass as IInstrument);
             }
         }
 
         public IInstrument3 IInstr3
         {
-            get { return ((object)serverClass as IInstrument3); }
+            get { return (serverClass as IInstrument3); }
         }
 
         public IDetector IDetector
         {
             get
             {
-                return ((object)serverClass as IDetector);
+                return (serverClass as IDetector);
             }
         }
     }
