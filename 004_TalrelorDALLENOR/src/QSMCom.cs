@@ -149,10 +149,10 @@ namespace Talrelor.DALLENOR
                 if (instrument.IsExclusive == false)
                 {
                     // Query instrument status to check whether instrument already performs a PRIME function
-                    XmlDocument x = new XmlDocument();
-                    x.LoadXml(instrument.StatusXml);
+                    XmlDocument statusDoc = new XmlDocument();
+                    statusDoc.LoadXml(instrument.StatusXml);
 
-                    XmlNode el = x.DocumentElement;
+                    XmlNode el = statusDoc.DocumentElement;
 
                     // The status text is compared with the localized resource string for the prime
                     // function. Both sides must come from the same resources, or the check never
@@ -182,10 +182,10 @@ namespace Talrelor.DALLENOR
                 // Verify that the instrument is correctly connected
                 if (instrument.IsOnLine == true && instrument.IsExclusive == false)
                 {
-                    XmlDocument x = new XmlDocument();
-                    x.LoadXml(instrument.PumpStatusXml);
+                    XmlDocument statusDoc = new XmlDocument();
+                    statusDoc.LoadXml(instrument.PumpStatusXml);
 
-                    XmlNode el = x.DocumentElement;
+                    XmlNode el = statusDoc.DocumentElement;
 
                     string pumpState = el["SealWashPumpState"].InnerText;
                     string priming = base.Resources.GetICSEnumeration("tSealWashPumpState", "SealWashPumpStatePriming_2");
@@ -300,11 +300,11 @@ namespace Talrelor.DALLENOR
                     string instrumentXml = instrument.StatusXml;
 
                     // parse the xml  
-                    XmlDocument x = new XmlDocument();
-                    x.LoadXml(instrumentXml);
+                    XmlDocument statusDoc = new XmlDocument();
+                    statusDoc.LoadXml(instrumentXml);
 
                     // get root element
-                    XmlNode parentElement = x.DocumentElement;
+                    XmlNode parentElement = statusDoc.DocumentElement;
                     XmlNode errorElement = parentElement["LedAlarm"];
 
                     // Offline comes from the live interface property, but exclusive is read from
