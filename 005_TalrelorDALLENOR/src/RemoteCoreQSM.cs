@@ -41,7 +41,7 @@ namespace Talrelor.DALLENOR
         /// </summary>
         protected InstrumentIFC.IInstrument iInstr
         {
-            get { return (object)serverLib.QSMServerClass as InstrumentIFC.IInstrument; }
+            get { return serverLib.QSMServerClass as InstrumentIFC.IInstrument; }
         }
 
         /// <summary>
