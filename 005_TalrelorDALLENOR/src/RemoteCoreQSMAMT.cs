@@ -100,7 +100,7 @@ namespace Talrelor.DALLENOR
           string label;
           for (int i = 0; i < 4; i++)
           {
-            label = string.Format("{0}", (char)((int)'A' + i));
+            label = string.Format("{0}", (char)('A' + i));
             // Only line D has a solvent selection valve with 6 positions. Lines A, B and C have
             // one selection each.
             _Solvents[i] = new AutomationSolvent(label, AcquityQSMID, (i == 3) ? 6 : 1);
@@ -533,7 +533,7 @@ namespace Talrelor.DALLENOR
                 // position.
                 if (i == 3)
                   pos = solvents[3].ToString();
-                stringList.Add(string.Format(Resources.GetString("Solvent_Needed"), ((char)((int)'A' + i)).ToString(), pos, name));
+                stringList.Add(string.Format(Resources.GetString("Solvent_Needed"), ((char)('A' + i)).ToString(), pos, name));
               }
             }
           }
@@ -592,7 +592,7 @@ namespace Talrelor.DALLENOR
       if (needsSolvent)
       {
         string solventName = string.Empty;
-        string nodeName = string.Format("SolventName{0}", ((char)((int)'A' + index)).ToString());
+        string nodeName = string.Format("SolventName{0}", ((char)('A' + index)).ToString());
         XmlNode node = doc.DocumentElement[nodeName];
         if (node != null)
           solventName = node.InnerText;
@@ -630,7 +630,7 @@ namespace Talrelor.DALLENOR
       {
         for (int index = 0; index < 4; index++)
         {
-          XmlNode nodeComp = root[string.Format("Composition{0}", (char)((int)'A' + index))];
+          XmlNode nodeComp = root[string.Format("Composition{0}", (char)('A' + index))];
           // Valve positions are filled only for lines whose Composition node exists. For the other
           // lines, ssv keeps its previous value, which is 0 for a new array.
           if (nodeComp != null)
@@ -638,7 +638,7 @@ namespace Talrelor.DALLENOR
             comp[index] = Convert.ToSingle(nodeComp.InnerText, NumberFormatInfo.InvariantInfo);
             if (ssv != null)
             {
-              XmlNode nodeSSV = root[string.Format("SolventSelectionValve{0}Position", (char)((int)'A' + index))];
+              XmlNode nodeSSV = root[string.Format("SolventSelectionValve{0}Position", (char)('A' + index))];
               if (nodeSSV != null)
                 ssv[index] = Convert.ToInt32(nodeSSV.InnerText, NumberFormatInfo.InvariantInfo);
               else
@@ -1048,13 +1048,13 @@ namespace Talrelor.DALLENOR
     {
       bool validated = true;
       XmlDocument doc = method.Document;
-      string nodeName = string.Format("SolventName{0}", ((char)((int)'A' + solventIndex)).ToString());
+      string nodeName = string.Format("SolventName{0}", ((char)('A' + solventIndex)).ToString());
       string methodSolventName = (doc.DocumentElement[nodeName] == null) ? "" : doc.DocumentElement[nodeName].InnerText;
       string desc = "";
       // An empty or missing solvent name in the method always passes.
       if (methodSolventName.Length > 0)
       {
-        desc = ((char)((int)'A' + solventIndex)).ToString();
+        desc = ((char)('A' + solventIndex)).ToString();
         if (Solvents[solventIndex].HasSSV)
           desc += (ssvIndex + 1).ToString();
         // A position with no configured solvent fails the check.
