@@ -191,7 +191,7 @@ namespace Talrelor.DALLENOR
     public void SetProperties(string methodXML)
     {
       QSMMethod method = new QSMMethod(methodXML, AcquityQSMID);
-      SetFlow(method.InitialFlowRate, method.InitialCompositionA, method.InitialCompositionB, method.InitialCompositionC, method.InitialCompositionD, method.FlowRamp, (float)method.MaxPressure);
+      SetFlow(method.InitialFlowRate, method.InitialCompositionA, method.InitialCompositionB, method.InitialCompositionC, method.InitialCompositionD, method.FlowRamp, method.MaxPressure);
     }
 
     /// <summary>
@@ -832,7 +832,7 @@ namespace Talrelor.DALLENOR
             if (force && currentFlow > 0)
             {
               Thread.Sleep(1000);
-              SetFlow(currentFlow, comp[0], comp[1], comp[2], comp[3], method.FlowRamp, (float)method.MaxPressure);
+              SetFlow(currentFlow, comp[0], comp[1], comp[2], comp[3], method.FlowRamp, method.MaxPressure);
             }
 
 
@@ -938,7 +938,7 @@ namespace Talrelor.DALLENOR
         SetSolventSelectionValvePosition(ServerLibEnum.QSM_SOLVENTS.QSM_SOLVENT_B, flow.Solvent[1].Position);
         SetSolventSelectionValvePosition(ServerLibEnum.QSM_SOLVENTS.QSM_SOLVENT_C, flow.Solvent[2].Position);
         SetSolventSelectionValvePosition(ServerLibEnum.QSM_SOLVENTS.QSM_SOLVENT_D, flow.Solvent[3].Position);
-        SetFlow(flow.InitialFlowRate, flow.Solvent[0].Percent, flow.Solvent[1].Percent, flow.Solvent[2].Percent, flow.Solvent[3].Percent, flow.FlowRamp, (float)flow.MaxPressure);
+        SetFlow(flow.InitialFlowRate, flow.Solvent[0].Percent, flow.Solvent[1].Percent, flow.Solvent[2].Percent, flow.Solvent[3].Percent, flow.FlowRamp, flow.MaxPressure);
         reached = RampFlow(flow.InitialFlowRate);
       }
       return reached;
@@ -1370,7 +1370,7 @@ namespace Talrelor.DALLENOR
       int maxPressure = startup.Parameters.maxPressure;
 
       // Make it so.
-      SetFlow(finalFlowRate, finalPercentA, finalPercentB, finalPercentC, finalPercentD, flowRamp, (float)maxPressure);
+      SetFlow(finalFlowRate, finalPercentA, finalPercentB, finalPercentC, finalPercentD, flowRamp, maxPressure);
       SetSolventSelectionValvePosition(ServerLibEnum.QSM_SOLVENTS.QSM_SOLVENT_A, ssvAPosition);
       SetSolventSelectionValvePosition(ServerLibEnum.QSM_SOLVENTS.QSM_SOLVENT_B, ssvBPosition);
       SetSolventSelectionValvePosition(ServerLibEnum.QSM_SOLVENTS.QSM_SOLVENT_C, ssvCPosition);
