@@ -212,7 +212,7 @@ namespace Talrelor.DALLENOR
         QSMMethod method = new QSMMethod(methodXML, AcquityQSMID);
         // A D selection of 254 ("next") always needs a switch. A selection of 1 to 6 needs one
         // only when it differs from the position the valve reports now.
-        bool doIDSwitch = (method.SolventSelectionD == 254) ||
+        bool doIDSwitch = (method.SolventSelectionD == (int)QSM_SOLVENT_SELECTION_VALVE_POSITIONS.QSM_SOLVENT_SELECTION_VALVE_POSITION_NEXT) ||
                           ((method.SolventSelectionD >= 1) && (method.SolventSelectionD <= 6) &&
                            (method.SolventSelectionD != ssv[3]));
 
@@ -294,7 +294,7 @@ namespace Talrelor.DALLENOR
           {
             // Only the first line that differs is reported. Later lines that also differ wait for
             // a later call. A line that the method leaves out (0, no change) is skipped.
-            if ((newssv[index] != 0) && (ssv[index] != newssv[index]))
+            if ((newssv[index] != (int)QSM_SOLVENT_SELECTION_VALVE_POSITIONS.QSM_SOLVENT_SELECTION_VALVE_POSITION_NO_CHANGE) && (ssv[index] != newssv[index]))
             {
               changeNeeded = true;
               solventIndex = index;
@@ -310,7 +310,7 @@ namespace Talrelor.DALLENOR
           // For "next", the index wraps from the sixth position back to the first. Example: the
           // valve at position 6 gives from 5 and to 0. The valve at position 2 gives from 1 and to
           // 2.
-          if (method.SolventSelectionD == 254)
+          if (method.SolventSelectionD == (int)QSM_SOLVENT_SELECTION_VALVE_POSITIONS.QSM_SOLVENT_SELECTION_VALVE_POSITION_NEXT)
           {
             changeNeeded = true;
             solventIndex = 3;
@@ -567,8 +567,8 @@ namespace Talrelor.DALLENOR
           QSMMethod method = new QSMMethod(xml, AcquityQSMID);
           // A result of 0 means no switch is needed. Otherwise the text names the target, for
           // example "D3".
-          int dPos = (ssv[3] == method.SolventSelectionD) ? 0 : method.SolventSelectionD;
-          if (dPos != 0)
+          int dPos = (ssv[3] == method.SolventSelectionD) ? (int)QSM_SOLVENT_SELECTION_VALVE_POSITIONS.QSM_SOLVENT_SELECTION_VALVE_POSITION_NO_CHANGE : method.SolventSelectionD;
+          if (dPos != (int)QSM_SOLVENT_SELECTION_VALVE_POSITIONS.QSM_SOLVENT_SELECTION_VALVE_POSITION_NO_CHANGE)
             insertText = string.Format("D{0}", dPos);
           break;
       }
@@ -642,7 +642,7 @@ namespace Talrelor.DALLENOR
               if (nodeSSV != null)
                 ssv[index] = Convert.ToInt32(nodeSSV.InnerText, NumberFormatInfo.InvariantInfo);
               else
-                ssv[index] = 255;
+                ssv[index] = (int)QSM_SOLVENT_SELECTION_VALVE_POSITIONS.QSM_SOLVENT_SELECTION_VALVE_POSITION_NOT_INSTALLED;
             }
           }
         }
@@ -739,7 +739,7 @@ namespace Talrelor.DALLENOR
           dd_bln_needsSSV = method.NeedsD;
         }
 
-        if (dd_NewSSVDValue == 254)
+        if (dd_NewSSVDValue == (int)QSM_SOLVENT_SELECTION_VALVE_POSITIONS.QSM_SOLVENT_SELECTION_VALVE_POSITION_NEXT)
         {
           // "Next" is resolved to a concrete position here, wrapping 6 to 1. Example: a current
           // position of 3 gives 4, and 6 gives 1.
@@ -1004,8 +1004,8 @@ namespace Talrelor.DALLENOR
               // (254) the one after it, wrapping 6 to 1 as ChangeSSV does. A line without a valve
               // always uses index 0.
               int selection = method.SolventSelection(count);
-              if (selection == 0) selection = ssv[count];
-              else if (selection == 254) selection = (ssv[count] >= 6) ? 1 : ssv[count] + 1;
+              if (selection == (int)QSM_SOLVENT_SELECTION_VALVE_POSITIONS.QSM_SOLVENT_SELECTION_VALVE_POSITION_NO_CHANGE) selection = ssv[count];
+              else if (selection == (int)QSM_SOLVENT_SELECTION_VALVE_POSITIONS.QSM_SOLVENT_SELECTION_VALVE_POSITION_NEXT) selection = (ssv[count] >= 6) ? 1 : ssv[count] + 1;
               if (!ValidateSolvent(cat, method, count, selection - 1))
                 return false;
             }
