@@ -800,7 +800,7 @@ namespace Talrelor.DALLENOR
             // Only switch and prime the pump for the new SSV if we are not in simulation mode(cannot check the pump state otherwise)
             if (force == true || (AutomationServer.SimulationMode == false))
             {
-              serverLib.IDiag.SetSolventSelectionValvePosition(3, dd_NewSSVDValue);
+              serverLib.IDiag.SetSolventSelectionValvePosition((int)ServerLibEnum.QSM_SOLVENTS.QSM_SOLVENT_D, dd_NewSSVDValue);
 
               sbyte[] a = new sbyte[6];
               sbyte[] b = new sbyte[6];
