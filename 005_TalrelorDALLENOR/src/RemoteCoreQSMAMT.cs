@@ -723,16 +723,16 @@ namespace Talrelor.DALLENOR
         float currentFlow = GetCurrentFlow(comp, ssv);
 
 
-        int dd_solvent_index = 0;
-        int dd_solvent_selection = 0;
-        int dd_SSVD = 0;
+        int dd_SSVA = 0;
+        int dd_SSVB = 0;
+        int dd_SSVC = 0;
         int dd_NewSSVDValue = 0;
         bool dd_bln_needsSSV = true;
         QSMMethod method = new QSMMethod(methodXML, AcquityQSMID);
-        // For a SetSSV method, the D value is the fourth output (SolventD). The names of the other
-        // outputs do not match what they receive.
-        bool dd_bln_ssvFriendlyMethod = GetSSVFunctionParameters(methodXML, out dd_solvent_index, out dd_solvent_selection,
-                                                                            out dd_SSVD, out dd_NewSSVDValue);
+        // For a SetSSV method, the D value is the fourth output (SolventD). The other outputs are
+        // not used.
+        bool dd_bln_ssvFriendlyMethod = GetSSVFunctionParameters(methodXML, out dd_SSVA, out dd_SSVB,
+                                                                            out dd_SSVC, out dd_NewSSVDValue);
         if (!dd_bln_ssvFriendlyMethod)
         {
           dd_NewSSVDValue = method.SolventSelectionD;
