@@ -71,11 +71,11 @@ namespace Talrelor.DALLENOR
         string fr = Identity.Info().FilenameRoot;
         // The pump counts as sampling only when the system state is Running and the function is
         // Inject. Both strings come from the ICS enumerations for this instrument's filename root.
-        bool status = ((state["State"].InnerText == AcquityResources.GetICSEnumeration(fr, "tSystemState", "SystemStateRunning_4")) &&
-                       (state["Function"].InnerText == AcquityResources.GetICSEnumeration(fr, "tFunction", "FunctionInject_1001")));
+        bool sampling = ((state["State"].InnerText == AcquityResources.GetICSEnumeration(fr, "tSystemState", "SystemStateRunning_4")) &&
+                         (state["Function"].InnerText == AcquityResources.GetICSEnumeration(fr, "tFunction", "FunctionInject_1001")));
         // This only ever clears Sample. Any other function that was set, such as SetSSV or
         // Equilibrate, is left as it is when the pump is not injecting.
-        if (status)
+        if (sampling)
           AutoFunction = AutomationFunction.Sample;
         else
           if (AutoFunction == AutomationFunction.Sample)
