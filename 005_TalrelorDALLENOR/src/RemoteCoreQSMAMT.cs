@@ -64,9 +64,8 @@ namespace Talrelor.DALLENOR
     {
       get
       {
-        string xml = StatusXml;
         XmlDocument doc = new XmlDocument();
-        doc.LoadXml(xml);
+        doc.LoadXml(StatusXml);
         XmlNode state = doc.DocumentElement;
         string fr = Identity.Info().FilenameRoot;
         // The pump counts as sampling only when the system state is Running and the function is
@@ -860,8 +859,7 @@ namespace Talrelor.DALLENOR
     {
       get
       {
-        string cs = AutomationSettings.LoadSystemSetting("Method", "ConfirmSolvents");
-        return (cs == "true");
+        return (AutomationSettings.LoadSystemSetting("Method", "ConfirmSolvents") == "true");
       }
     }
 
@@ -1032,8 +1030,7 @@ namespace Talrelor.DALLENOR
         key = AcquityQSMID + "_" + Solvents[solventIndex].Label + (ssvIndex + 1).ToString();
       else
         key = AcquityQSMID + "_" + Solvents[solventIndex].Label;
-      string solventId = AutomationSettings.LoadSystemSetting("Solvents", key);
-      return solventId;
+      return AutomationSettings.LoadSystemSetting("Solvents", key);
     }
 
     /// <summary>
@@ -1297,8 +1294,7 @@ namespace Talrelor.DALLENOR
     public bool LogResult(bool isAMT, string functionName, string instrumentName, string context)
     {
       // Do nothing.
-      bool cmd = true;
-      return cmd;
+      return true;
     }
 
     public bool RunStartup(bool isAMT, bool _deferSetupMethod)
