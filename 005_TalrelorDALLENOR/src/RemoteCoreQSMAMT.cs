@@ -385,8 +385,7 @@ namespace Talrelor.DALLENOR
         {
           // UtcNow is used on both sides, so clock changes for daylight saving do not shift the
           // result.
-          TimeSpan t = (DateTime.UtcNow - whenSetIdle);
-          return (float)t.TotalMinutes;
+          return (float)(DateTime.UtcNow - whenSetIdle).TotalMinutes;
         }
       }
     }
