@@ -813,17 +813,17 @@ namespace Talrelor.DALLENOR
 
             // Each wait runs on its own thread and is joined at once, so priming has finished
             // before the idle wait starts.
-            Thread thr1 = new Thread(new ThreadStart(WaitForPriming));
-            thr1.Name = "QSMWaitForPriming";
-            ((IRemoteAutomation) Globals.Remote).KeepThread(thr1);
-            thr1.Start();
-            thr1.Join();
+            Thread primingThread = new Thread(new ThreadStart(WaitForPriming));
+            primingThread.Name = "QSMWaitForPriming";
+            ((IRemoteAutomation) Globals.Remote).KeepThread(primingThread);
+            primingThread.Start();
+            primingThread.Join();
 
-            Thread thr2 = new Thread(new ThreadStart(WaitForIdle));
-            thr2.Name = "QSMWaitForIdle";
-            ((IRemoteAutomation) Globals.Remote).KeepThread(thr2);
-            thr2.Start();
-            thr2.Join();
+            Thread idleThread = new Thread(new ThreadStart(WaitForIdle));
+            idleThread.Name = "QSMWaitForIdle";
+            ((IRemoteAutomation) Globals.Remote).KeepThread(idleThread);
+            idleThread.Start();
+            idleThread.Join();
 
             // The flow measured before the switch is restored only for forced runs that were
             // flowing. The ramp and pressure limit come from the method.
