@@ -10,7 +10,7 @@ using Xunit;
 namespace Talrelor.DALLENOR.Tests
 {
     /// <summary>
-    /// The front panel's jobs: the pages of 002 as QSMInterface joins them, through the in-process
+    /// The front panel's jobs: the pages of QSMPages as QSMInterface joins them, through the in-process
     /// QSMService and remoting to the instrument server's pump.
     /// </summary>
     public class FrontPanelTests
